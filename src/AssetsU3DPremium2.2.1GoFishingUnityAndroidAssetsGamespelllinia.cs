@@ -25,6 +25,17 @@ public class Linia : MonoBehaviour {
 	    lineRenderer.SetVertexCount(transforms.Length+1);			//ile musi być punktów w linii renderer
 	}
 
+	// a runs from transforms[6] to the last control transform; the line goes through
+	// transforms[0..6], then the sway point b and the float c.
+	void Update () {
+	  a = transforms[transforms.Length-1].position - transforms[6].position;
+	  d = a.magnitude;
+	  StartCoroutine(Czekaj());
+	  for (int i = 0; i < transforms.Length-1; i++) lineRenderer.SetPosition(i, transforms[i].position);
+	  lineRenderer.SetPosition(transforms.Length-1, b);
+	  lineRenderer.SetPosition(transforms.Length, c);
+	}
+
 	//2 coroutine
 	public IEnumerator Czekaj() {
 	  yield return new WaitForSeconds(0);//robi ruch liny

@@ -102,12 +102,12 @@ public class Baltyk : MonoBehaviour
 							}
 							if(hit.transform.tag == "sonda")
 							{
-							// The last katz entry (0) is never tested. The first entry not below
-							// the screen angle wins. For example, an angle of 250 matches 262 at
-							// index 7, giving depth -20 and 3 fish.
+							// The entry at j matches when the screen angle is above the next entry,
+							// so the last entry (0) is only a bound. For example, an angle of 250
+							// matches 262 at index 7, giving depth -20 and 3 fish.
 							for(int j = 0; j<katz.Length-1; j++)
 								{	
-									if(ekransondy.localEulerAngles.z <= katz[j])
+									if(ekransondy.localEulerAngles.z > katz[j+1])
 									{
 									Vector3 dnoPos = dno.position;
 									dnoPos.y = g[j]*-1;
@@ -117,8 +117,7 @@ public class Baltyk : MonoBehaviour
 								
 									else
 									{
-									// This branch runs for each table entry that the angle exceeds
-									// before the match.
+									// This branch runs for each table entry before the match.
 									Sonda.speed = 0;
 									bryza.Bryza(false);
 									
@@ -230,8 +229,6 @@ public class Baltyk : MonoBehaviour
 		    	// Removes the "(Clone)" suffix that Instantiate appends, so names match the
 		    	// species keys compared elsewhere.
 		    	ryby.name = ryby.name.Substring(0, nazwa);
-		    	// Each later spawn clones the previous spawn rather than the prefab.
-		    	ryba = ryby;
 		    }
 	}
 	

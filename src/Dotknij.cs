@@ -126,7 +126,7 @@ public class Dotknij : MonoBehaviour
 									myRozm = 1;
 									// Each call to getScores starts a separate request coroutine
 									// on the Stoper object.
-									StartCoroutine( Stoper.GetComponent<HSController>().getScores("scores", "last"+Menu.aktualnyLewel.ToString(), L.playerName));
+									StartCoroutine( Stoper.GetComponent<HSController>().getScores("scores", "last"+Menu.aktualnyLewel.ToString(), Localization.playerName));
 									StartCoroutine(CzekajSprzet());
 									}
 									else
@@ -289,21 +289,21 @@ public class Dotknij : MonoBehaviour
 							// The record field holds comma-separated values: size/min ratio,
 							// species, size, bait name, bait mass and lowisko. Index 2 is the size
 							// that is compared.
-							if(L.myRyby != null)
+							if(Localization.myRyby != null)
 							{
-							newArray = unpack(L.myRyby, ",");
+							newArray = unpack(Localization.myRyby, ",");
 							if(myRozm > float.Parse((string)newArray[2]))
 							{
 							
 							// For example, a 45 cm fish with a 30 cm minimum stores "1.500" as the
 							// ratio.
-							L.myRyby = (myRozm/minRozm).ToString("0.000")+","+skrypt.nazwa+","+myRozm.ToString("0.0")+","+skrypt.przyneta.name+","+skrypt.przyneta.rigidbody.mass.ToString("0.00")+","+GetComponent<bolen>().lowisko;
+							Localization.myRyby = (myRozm/minRozm).ToString("0.000")+","+skrypt.nazwa+","+myRozm.ToString("0.0")+","+skrypt.przyneta.name+","+skrypt.przyneta.rigidbody.mass.ToString("0.00")+","+GetComponent<bolen>().lowisko;
 							
-							Debug.Log(L.myRyby);
+							Debug.Log(Localization.myRyby);
 							
 							newRekord = rekord;
 							
-							Lisek.dziwi = true;
+							Lisek.Surprised = true;
 							}
 							else
 							Lisek.patrzy = true;
@@ -317,7 +317,7 @@ public class Dotknij : MonoBehaviour
 								texR = siatkaTex;
 								
 								// For example, a 2.5 kg fish adds 0.25 × Foo.Full.
-								L.waluta += hit.transform.rigidbody.mass/10 * Foo.Full;
+								Localization.waluta += hit.transform.rigidbody.mass/10 * Foo.Full;
 								bolen.scores+= hit.transform.rigidbody.mass;
 								
 								if(skrypt.nazwa == GetComponent<bolen>().zlapRybe)
@@ -343,9 +343,9 @@ public class Dotknij : MonoBehaviour
 							// is set.
 							if(TimeTime.czekajInfo)
 							{
-							L.waluta += 0.1f * Foo.Full;
+							Localization.waluta += 0.1f * Foo.Full;
 							bolen.scores+= 1;
-							StartCoroutine (Stoper.GetComponent<HSController>().postScore("scores", L.playerName, GetComponent<bolen>().lewel.ToString(), bolen.scores));
+							StartCoroutine (Stoper.GetComponent<HSController>().postScore("scores", Localization.playerName, GetComponent<bolen>().lewel.ToString(), bolen.scores));
 							
 							}
 							
@@ -489,7 +489,7 @@ public class Dotknij : MonoBehaviour
       	newRekord = null;
       	tex = null;
       	napis = null;
-      	StartCoroutine( Stoper.GetComponent<HSController>().getScores("scores", "last"+Menu.aktualnyLewel.ToString(), L.playerName));
+      	StartCoroutine( Stoper.GetComponent<HSController>().getScores("scores", "last"+Menu.aktualnyLewel.ToString(), Localization.playerName));
       	StartCoroutine(Wypusc());
       	}
       }

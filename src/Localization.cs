@@ -52,7 +52,7 @@ public class Localization : MonoBehaviour {
 	public static string brakuprawnien = "Błąd. Ustaw uprawnienia dla FishingAsp3D\nAplikacja potrzebuje dostępu do APARATU oraz zezwolenia do ZAPISU";
 	public static string restorepurchahes = "Przywróć\nzakupy";
 
-	public void Start() {
+	public virtual void Start() {
 		string language = Application.systemLanguage.ToString();
 		if (language == "Russian") {
 			FlagTexture = RussianFlag;
@@ -257,6 +257,6 @@ public class Localization : MonoBehaviour {
 		}
 	}
 
-	public void Update() {
+	public virtual void Update() {
 	}
 }

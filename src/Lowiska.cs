@@ -308,9 +308,9 @@ public class Lowiska : MonoBehaviour {
 		
 		// The purse icon grows with the balance. Example: width 1000 and waluta 40 give a 200 + 20
 		// = 220 pixel square.
-		Rect sakiewkaPos = new Rect(Screen.width/3, 0, Screen.width/5+L.waluta/2, Screen.width/5+L.waluta/2);
+		Rect sakiewkaPos = new Rect(Screen.width/3, 0, Screen.width/5+Localization.waluta/2, Screen.width/5+Localization.waluta/2);
 		GUI.DrawTexture(sakiewkaPos, sakiewka);
-		GUI.Label(sakiewkaPos, L.waluta.ToString("0.00"));
+		GUI.Label(sakiewkaPos, Localization.waluta.ToString("0.00"));
 		
 		if(!wybor)
 		{
@@ -330,12 +330,12 @@ public class Lowiska : MonoBehaviour {
 					{
 						// Moves the pending reward into the balance once and zeroes it, so a
 						// second click adds nothing.
-						L.waluta += Foo.kasaRek;
+						Localization.waluta += Foo.kasaRek;
 						audio.clip = kasa;
 						audio.Play();
 						Foo.kasaRek = 0;
 						
-						PlayerPrefs.SetFloat ("waluta", L.waluta);
+						PlayerPrefs.SetFloat ("waluta", Localization.waluta);
 					}
 				}
 			}
@@ -382,9 +382,9 @@ public class Lowiska : MonoBehaviour {
 						
 						// Greys out a venue when its level is above dostepnyLewel or when the
 						// balance cannot cover the gap between the fee and what was already paid
-						// (L.kupione). Example: fee 100, kupione 50, waluta 30 means 20 is
+						// (Localization.kupione). Example: fee 100, kupione 50, waluta 30 means 20 is
 						// missing, so the button is drawn at half alpha.
-						if(!(wpisowe[i]<=L.kupione) && (L.waluta<wpisowe[i]-L.kupione) || nrLowiska[i] > dostepnyLewel)
+						if(!(wpisowe[i]<=Localization.kupione) && (Localization.waluta<wpisowe[i]-Localization.kupione) || nrLowiska[i] > dostepnyLewel)
 						{
 
 							Color color = GUI.color;
@@ -401,23 +401,23 @@ public class Lowiska : MonoBehaviour {
 						if(GUI.Button(pos2, new GUIContent(text, pucharLowiska[i])))
 						{
 							if(nrLowiska[i] > dostepnyLewel) komunikat = niezaliczyles;
-							else if(!(wpisowe[i]<=L.kupione) && (L.waluta<wpisowe[i]-L.kupione)) 
-								komunikat = (potrzebujesz + (wpisowe[i] - L.kupione - L.waluta).ToString("0.0"));
+							else if(!(wpisowe[i]<=Localization.kupione) && (Localization.waluta<wpisowe[i]-Localization.kupione)) 
+								komunikat = (potrzebujesz + (wpisowe[i] - Localization.kupione - Localization.waluta).ToString("0.0"));
 							else
 							{
 								// Only the difference over kupione is charged, and kupione then
 								// rises to this fee. Paying for a 100 venue after a 50 one costs
 								// 50, and re-entering any venue with a fee at or below kupione
 								// costs nothing.
-								if(wpisowe[i]>L.kupione)
+								if(wpisowe[i]>Localization.kupione)
 								{
-									L.waluta -= (wpisowe[i] - L.kupione);
-									L.kupione = wpisowe[i];
+									Localization.waluta -= (wpisowe[i] - Localization.kupione);
+									Localization.kupione = wpisowe[i];
 									
 									// Both values are written to PlayerPrefs right away so the
 									// charge outlives a scene load or an app kill.
-									PlayerPrefs.SetFloat ("kupione", L.kupione);
-									PlayerPrefs.SetFloat ("waluta", L.waluta);
+									PlayerPrefs.SetFloat ("kupione", Localization.kupione);
+									PlayerPrefs.SetFloat ("waluta", Localization.waluta);
 									
 									
 									audio.clip = kasa;
@@ -472,7 +472,7 @@ public class Lowiska : MonoBehaviour {
 
 						// Duel mode asks the score service for the latest results, otherwise for
 						// the best, keyed by the level number.
-						if(L.pojedynek) StartCoroutine(((HSController)GetComponent(typeof(HSController))).getScores("scores", "last" + wnrlowiska, String.Empty));
+						if(Localization.pojedynek) StartCoroutine(((HSController)GetComponent(typeof(HSController))).getScores("scores", "last" + wnrlowiska, String.Empty));
 						else StartCoroutine(((HSController)GetComponent(typeof(HSController))).getScores("scores", "best" + wnrlowiska, String.Empty));
 					}
 
@@ -515,7 +515,7 @@ public class Lowiska : MonoBehaviour {
 				GUI.skin = skin2;		
 				// The arrow blinks only when the balance is exactly zero, pointing the player to
 				// the description button.
-				if(L.waluta == 0 && (Time.time %2 ) < 1 && strzalka && String.IsNullOrEmpty(komunikat))
+				if(Localization.waluta == 0 && (Time.time %2 ) < 1 && strzalka && String.IsNullOrEmpty(komunikat))
 				{
 					GUI.DrawTexture(new Rect(Screen.width/2-Screen.width/10,Screen.width/2 - Screen.width/5,Screen.width/5,Screen.width/5), strzalka);	
 				}
@@ -525,17 +525,17 @@ public class Lowiska : MonoBehaviour {
 				if(String.IsNullOrEmpty(komunikat) && GUI.Button(new Rect(0,Screen.width/2,Screen.width,Screen.width/2), new GUIContent(wopis, puchar)))
 				{
 					if(wnrlowiska > dostepnyLewel) komunikat = niezaliczyles;
-					else if(!(wwpisowe<=L.kupione) && (L.waluta<wwpisowe-L.kupione)) 
-						komunikat = (potrzebujesz + (wwpisowe - L.kupione - L.waluta).ToString("0.0"));
+					else if(!(wwpisowe<=Localization.kupione) && (Localization.waluta<wwpisowe-Localization.kupione)) 
+						komunikat = (potrzebujesz + (wwpisowe - Localization.kupione - Localization.waluta).ToString("0.0"));
 					else
 					{
-						if(wwpisowe>L.kupione)
+						if(wwpisowe>Localization.kupione)
 						{
-							L.waluta -= (wwpisowe - L.kupione);
-							L.kupione = wwpisowe;
+							Localization.waluta -= (wwpisowe - Localization.kupione);
+							Localization.kupione = wwpisowe;
 						
-							PlayerPrefs.SetFloat ("kupione", L.kupione);
-							PlayerPrefs.SetFloat ("waluta", L.waluta);
+							PlayerPrefs.SetFloat ("kupione", Localization.kupione);
+							PlayerPrefs.SetFloat ("waluta", Localization.waluta);
 							
 							audio.clip = kasa;
 							audio.Play();
@@ -590,10 +590,10 @@ public class Lowiska : MonoBehaviour {
 					
 					// Only levels 4, 5, 7 and 9 have a store product; for other levels the label
 					// is null and the pay button buys nothing.
-					if(wnrlowiska == 4) opisProduktu = Soomla.Store.JalvizoAssets.BOSZKOWO.Description;
-					if(wnrlowiska == 5) opisProduktu = Soomla.Store.JalvizoAssets.SOLA.Description;
-					if(wnrlowiska == 7) opisProduktu = Soomla.Store.JalvizoAssets.EBRO.Description;
-					if(wnrlowiska == 9) opisProduktu = Soomla.Store.JalvizoAssets.BALTYK.Description;
+					if(wnrlowiska == 4) opisProduktu = Soomla.Store.PhyreAssets.BOSZKOWO.Description;
+					if(wnrlowiska == 5) opisProduktu = Soomla.Store.PhyreAssets.SOLA.Description;
+					if(wnrlowiska == 7) opisProduktu = Soomla.Store.PhyreAssets.EBRO.Description;
+					if(wnrlowiska == 9) opisProduktu = Soomla.Store.PhyreAssets.BALTYK.Description;
 				
 					GUI.Box(new Rect(Screen.width/5,5,3*Screen.width/5,5*Screen.width/5-5), komunikat);
 					GUI.Label(new Rect(Screen.width/5,4*Screen.width/5,3*Screen.width/5,Screen.width/5), opisProduktu);
@@ -623,10 +623,10 @@ public class Lowiska : MonoBehaviour {
 					
 						if(GUI.Button(new Rect(Screen.width/5,3*Screen.width/5,3*Screen.width/5,Screen.width/5), new GUIContent(zaplac,visa)))
 						{
-							if(wnrlowiska == 4) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.JalvizoAssets.BOSZKOWO.ItemId);
-							if(wnrlowiska == 5) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.JalvizoAssets.SOLA.ItemId);
-							if(wnrlowiska == 7) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.JalvizoAssets.EBRO.ItemId);
-							if(wnrlowiska == 9) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.JalvizoAssets.BALTYK.ItemId);
+							if(wnrlowiska == 4) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.PhyreAssets.BOSZKOWO.ItemId);
+							if(wnrlowiska == 5) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.PhyreAssets.SOLA.ItemId);
+							if(wnrlowiska == 7) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.PhyreAssets.EBRO.ItemId);
+							if(wnrlowiska == 9) Soomla.Store.StoreInventory.BuyItem(Soomla.Store.PhyreAssets.BALTYK.ItemId);
 						
 							// Re-reads the purchase flags right after the buy call, then returns
 							// to the menu whether or not the purchase has finished.
@@ -688,22 +688,22 @@ public class Lowiska : MonoBehaviour {
 			if(Foo.Boszkowo && dostepnyLewel < 4)
 			{
 				dostepnyLewel = 4;
-				L.kupione = 25;
+				Localization.kupione = 25;
 			}
 			if(Foo.Sola && dostepnyLewel < 5) 
 			{
 				dostepnyLewel = 5;
-				L.kupione = 50;
+				Localization.kupione = 50;
 			}
 			if(Foo.Ebro && dostepnyLewel < 7)
 			{
 				dostepnyLewel = 7;
-				L.kupione = 100;
+				Localization.kupione = 100;
 			}
 			if(Foo.Baltyk && dostepnyLewel < 9)
 			{
 				dostepnyLewel = 9;
-				L.kupione = 200;
+				Localization.kupione = 200;
 			}
 		}
 

@@ -54,17 +54,18 @@ public class Menu : Localization {
  float migi=0.3f;
  
  bool wyjscie = false;
+ int klatkaWyjscia;
  
  public Texture gwiazdka;
  
  float animWysPrzycisku;
  float animSzerPrzycisku;
  
- public override void Awake(){
+ public virtual void Awake(){
  	}
  
  	public override void Start() {
-   
+   base.Start();
  	animWysPrzycisku = Screen.height / 13f ;
  	animSzerPrzycisku = Screen.width / 2f ;
    
@@ -142,7 +143,7 @@ public class Menu : Localization {
   
   }
   
-  public override void OnGUI() {
+  public virtual void OnGUI() {
   
   GUI.skin = skinMenu ;
   
@@ -364,13 +365,15 @@ if (zapisanoF) {
      
  if (Input.GetKeyDown("escape")&&!wyjscie) {
   wyjscie = true;
+  klatkaWyjscia = Time.frameCount;
   StartCoroutine(Czekaj());
   }
  	
  	if (wyjscie) {
  	GUI.skin = skinNapis;
  	GUI.Label(new Rect(0, Screen.height - wysokoscPrzycisku, Screen.width, wysokoscPrzycisku),Localization.powtorz);
- 	if (Input.GetKeyDown("escape"))
+ 	// The press that armed wyjscie is still down in this frame, so only a later one quits.
+ 	if (Input.GetKeyDown("escape") && Time.frameCount != klatkaWyjscia)
  	StartCoroutine (Koniec());
  	}
      
@@ -410,7 +413,7 @@ if (zapisanoF) {
   
  
 
-public override IEnumerator WczytajText() {
+public virtual IEnumerator WczytajText() {
 
 string url = "http://studio.example/fishingASP.txt", urlt = "http://studio.example/fishingASP.png" ;
      	
@@ -440,7 +443,7 @@ private static bool IsWebLink(string s) {
 		&& (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
 }
 
-public override IEnumerator Czekaj() {
+public virtual IEnumerator Czekaj() {
 
 wysokoscPrzycisku = animWysPrzycisku / 2 ;
 szerokoscPrzycisku = animSzerPrzycisku / 2;
@@ -450,7 +453,7 @@ yield return new WaitForSeconds(5);
 wyjscie = false;
 }
 
-public override void Wczytaj() {
+public virtual void Wczytaj() {
  
 
 
@@ -491,7 +494,7 @@ public override void Wczytaj() {
 
 }
 
-public override IEnumerator Zapisz() {
+public virtual IEnumerator Zapisz() {
 	Handheld.StartActivityIndicator ();
 	// The write happens 1 s after the call, so values changed in that second, such as Zeruj's
 	// defaults, are the ones saved.
@@ -511,12 +514,12 @@ public override IEnumerator Zapisz() {
 	Handheld.StopActivityIndicator();
 }
 
-public override void ZapiszOpcje() {
+public virtual void ZapiszOpcje() {
 	
 	PlayerPrefs.SetInt("wycisz", Localization.MuteFlag);
 }
 
-public override IEnumerator Zeruj() {
+public virtual IEnumerator Zeruj() {
 	Handheld.StartActivityIndicator ();
 	Sprzet.mySprzet = "Twister,0.07,Twister,0.1,Twister,0.12 ";
 	Localization.myRyby = "1,Okon,18,Storm Salmo Rover,0.05,POLAND rz.Odra";
@@ -545,14 +548,14 @@ public override IEnumerator Zeruj() {
 
 }
 
-public override IEnumerator Koniec() {
+public virtual IEnumerator Koniec() {
 
 Handheld.StartActivityIndicator();
 yield return new WaitForSeconds(3);
 Application.Quit();
 }
 
-public override void Wyswietl() {
+public virtual void Wyswietl() {
 
 	GUI.skin = skinBezRamek ;
 
@@ -593,7 +596,7 @@ GUI.Label (new Rect(20+ Screen.width/2, 4*wysokoscPrzycisku, Screen.width/2 ,wys
 
 }
 
-public override void wKoszyku() {
+public virtual void wKoszyku() {
 	wysokoscPrzycisku = animWysPrzycisku / 2 ;
 	szerokoscPrzycisku = animSzerPrzycisku / 2;
     
@@ -620,7 +623,7 @@ public override void wKoszyku() {
 
 }
 
-public override UnityScript.Lang.Array unpack(string str, string delimiter) {
+public virtual UnityScript.Lang.Array unpack(string str, string delimiter) {
   return new UnityScript.Lang.Array((IEnumerable)System.Text.RegularExpressions.Regex.Split (str, delimiter));
 }
  
@@ -628,7 +631,7 @@ public override UnityScript.Lang.Array unpack(string str, string delimiter) {
  /// Rebuild the basket from the loaded gear, then keep the activity indicator up for t seconds
  /// before opening the fishing spots.
  /// </summary>
- public override IEnumerator Zamroz(int t) {
+ public virtual IEnumerator Zamroz(int t) {
  	wKoszyku();
  	Handheld.StartActivityIndicator();
  	yield return new WaitForSeconds(t);

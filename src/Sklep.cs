@@ -189,7 +189,7 @@ public class Sklep : MonoBehaviour {
 						Zapisz();
 					}
 			
-			if(L.Marka)GUI.DrawTexture(new Rect(6*Screen.width/10, Screen.height-Screen.width/4, Screen.width/5*zoom,Screen.height/40*zoom), L.Marka); 
+			if(Localization.Marka)GUI.DrawTexture(new Rect(6*Screen.width/10, Screen.height-Screen.width/4, Screen.width/5*zoom,Screen.height/40*zoom), Localization.Marka); 
 					if (zoom>1)zoom -= 0.01f; 
 					if (zoomp>1) zoomp-= 0.01f;
 				for (int i=0; i<myKoszyk.Length; i++)	if(myKoszyk[i]){
@@ -222,9 +222,9 @@ public class Sklep : MonoBehaviour {
 				GUI.skin = skin1;
 				plecak= true;
 				
-				recKasa = new Rect(Screen.width/2,0,Screen.width/5+L.waluta/2,Screen.width/5+L.waluta/2);
+				recKasa = new Rect(Screen.width/2,0,Screen.width/5+Localization.waluta/2,Screen.width/5+Localization.waluta/2);
 				
-				GUI.Label(recKasa,L.waluta.ToString("0.00"));
+				GUI.Label(recKasa,Localization.waluta.ToString("0.00"));
 				
 				if (!wybor){
 					if( Foo.OK){
@@ -281,11 +281,11 @@ public class Sklep : MonoBehaviour {
 							
 							// Credits are moved into the wallet and both sources zeroed before
 							// saving, so a second tap cannot add them twice.
-							L.waluta+= Foo.kasaRek+FA;
+							Localization.waluta+= Foo.kasaRek+FA;
 							Foo.kasaRek=0;			
 							FA = 0;
 							
-							PlayerPrefs.SetFloat("waluta",  L.waluta);
+							PlayerPrefs.SetFloat("waluta",  Localization.waluta);
 							PlayerPrefs.SetFloat("FA",  0);
 						}
 					}else if (GUI.Button(new Rect(0, Screen.height-(Screen.height/(myPrzynety.Length+1)), 2*(Screen.width/5), Screen.height/(myPrzynety.Length+1)), new GUIContent(ulepsz,  gwiazda))){
@@ -350,20 +350,20 @@ public class Sklep : MonoBehaviour {
 						// Upgrade cost is 20 per unit above the current line strength, e.g. from
 						// 4.0 to 6.5 costs 50. It is computed from the previous frame's value,
 						// before the slider updates masa.
-						float tes = (masa-L.zaczep)*20;
-						masa = GUI.HorizontalSlider(new Rect(Screen.width/5, (Screen.height/2)-(2*Screen.height/35), 3*Screen.width/5, Screen.height/35), masa, L.zaczep, 12.0f); 
+						float tes = (masa-Localization.HookValue)*20;
+						masa = GUI.HorizontalSlider(new Rect(Screen.width/5, (Screen.height/2)-(2*Screen.height/35), 3*Screen.width/5, Screen.height/35), masa, Localization.HookValue, 12.0f); 
 						
 						// When the wallet cannot cover the cost, the slider is pulled back to the
 						// strongest line the player can afford.
-						if (L.waluta < tes) {
-												tes = L.waluta;
-												masa = ((tes/20)+L.zaczep);
+						if (Localization.waluta < tes) {
+												tes = Localization.waluta;
+												masa = ((tes/20)+Localization.HookValue);
 											}
 						
-						if (GUI.Button(new Rect(Screen.width/5, (Screen.height/2)-(1.5f*Screen.width/5)-(3*Screen.height/35),(2*Screen.width/5-((L.zaczep/2)-masa)*Screen.width/50), ((Screen.width/5-(((L.zaczep/2)-masa))*Screen.width/70))), new GUIContent("Lb "+masa.ToString("0.0"),  texZestaw))){
-								if (!(L.waluta < tes)){	
-									L.waluta-=tes; 
-									L.zaczep = masa;
+						if (GUI.Button(new Rect(Screen.width/5, (Screen.height/2)-(1.5f*Screen.width/5)-(3*Screen.height/35),(2*Screen.width/5-((Localization.HookValue/2)-masa)*Screen.width/50), ((Screen.width/5-(((Localization.HookValue/2)-masa))*Screen.width/70))), new GUIContent("Lb "+masa.ToString("0.0"),  texZestaw))){
+								if (!(Localization.waluta < tes)){	
+									Localization.waluta-=tes; 
+									Localization.HookValue = masa;
 									audio.clip = kasa;
 									audio.Play();
 									wybor = null;
@@ -394,7 +394,7 @@ public class Sklep : MonoBehaviour {
 				GUI.skin = skin5;
 				GUI.Label(new Rect(Screen.width/5, 0, 4*Screen.width/5, Screen.width/5), ulepsz+zyskaj);
 					GUI.Box(new Rect((Screen.width-(Screen.width/3)-2), 4, (Screen.width/3), (Screen.width/5-10)), string.Empty);
-					if (GUI.Button(new Rect((Screen.width-(Screen.width/3)-2), 4, (Screen.width/3), (Screen.width/5-10)), L.restorepurchahes)){
+					if (GUI.Button(new Rect((Screen.width-(Screen.width/3)-2), 4, (Screen.width/3), (Screen.width/5-10)), Localization.restorepurchahes)){
 					
 					// After restoring, SprawdzanieFoo unlocks grounds from the purchase flags
 					// before the grounds scene loads.
@@ -509,8 +509,8 @@ public class Sklep : MonoBehaviour {
 				}else dol = Screen.height;
 				
 				GUI.skin = skin1;
-				recKasa = new Rect(Screen.width/2,0,Screen.width/5+L.waluta/2,Screen.width/5+L.waluta/2);
-				GUI.Label(recKasa,L.waluta.ToString("0.00"));
+				recKasa = new Rect(Screen.width/2,0,Screen.width/5+Localization.waluta/2,Screen.width/5+Localization.waluta/2);
+				GUI.Label(recKasa,Localization.waluta.ToString("0.00"));
 
 				for (int i=0; i<Marki.Length; i++)	if(Marki[i]){
 							
@@ -520,9 +520,9 @@ public class Sklep : MonoBehaviour {
 							Rect rec2 = new Rect(open/3 - i*4, i*dol/(Marki.Length+1), open/8 + i*4,  open/8+i*4);
 							
 							if (GUI.Button(rec, new GUIContent(Marki[i].name,  Marki[i]))){
-									if (!(L.waluta < ac)){
-										L.waluta-=ac; 
-										L.Marka =  Marki[i];
+									if (!(Localization.waluta < ac)){
+										Localization.waluta-=ac; 
+										Localization.Marka =  Marki[i];
 										// cena keeps the brand price here, and the lure list
 										// overwrites it when a lure is picked.
 										cena = ac;
@@ -536,10 +536,10 @@ public class Sklep : MonoBehaviour {
 							
 							}
 					Rect b = new Rect(Screen.width/2, (Screen.height/2)-(Screen.width/4), Screen.width/2, Screen.width/3);
-					if (GUI.Button(b, new GUIContent("Lb: "+L.zaczep.ToString("0.0"),  texZestaw))){
+					if (GUI.Button(b, new GUIContent("Lb: "+Localization.HookValue.ToString("0.0"),  texZestaw))){
 						wybor = uchwyt;
 						StartCoroutine(WczytajText());
-						masa = L.zaczep;
+						masa = Localization.HookValue;
 						wyborMarki = false;
 						flagaGUIsklep = true;
 					}
@@ -603,14 +603,14 @@ public class Sklep : MonoBehaviour {
 	public void Dokup(GameObject p){
 		// Takes the first empty slot only while the player can afford the price; a full basket or
 		// too little money leaves the purchase silently unmade.
-		for (int i=0; i<myKoszyk.Length; i++)	if(!myKoszyk[i] && !(L.waluta < cena) ){
+		for (int i=0; i<myKoszyk.Length; i++)	if(!myKoszyk[i] && !(Localization.waluta < cena) ){
 				myKoszyk[i] = (GameObject) Instantiate(Resources.Load("Przynety/"+p.name));
 				int nr = myKoszyk[i].name.IndexOf("(");
 				// Instantiate appends "(Clone)", and the name is trimmed because it is later used
 				// as the Resources path and in the saved basket string.
 				myKoszyk[i].name = myKoszyk[i].name.Substring(0,nr);
 				(myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz =  (p.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz;
-				L.waluta-=cena;
+				Localization.waluta-=cena;
 				audio.clip = kasa;
 				audio.Play();
 				zoomp = 2;
@@ -629,12 +629,12 @@ public class Sklep : MonoBehaviour {
 		// leaves mySprzet null.
 		for (int i=0; i<myKoszyk.Length; i++)	if(myKoszyk[i]) Sprzet.mySprzet = Sprzet.mySprzet+myKoszyk[i].name+","+(myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz.ToString()+",";	
 		
-		if ( L.Marka )
-            PlayerPrefs.SetString("marka",  L.Marka.name);
+		if ( Localization.Marka )
+            PlayerPrefs.SetString("marka",  Localization.Marka.name);
 
 		PlayerPrefs.SetString("mySprzet", Sprzet.mySprzet);
-		PlayerPrefs.SetFloat("zaczep",  L.zaczep);
-		PlayerPrefs.SetFloat("waluta",  L.waluta);
+		PlayerPrefs.SetFloat("zaczep",  Localization.HookValue);
+		PlayerPrefs.SetFloat("waluta",  Localization.waluta);
 		Application.LoadLevel("Menu");
 	}
 	
@@ -646,16 +646,16 @@ public class Sklep : MonoBehaviour {
 		// lowered.
 		if(Foo.Boszkowo==true && Lowiska.dostepnyLewel<4){
 			Lowiska.dostepnyLewel=4;
-			L.kupione=25;
+			Localization.kupione=25;
 		}if(Foo.Sola==true && Lowiska.dostepnyLewel<5){
 			Lowiska.dostepnyLewel=5;
-			L.kupione=50;
+			Localization.kupione=50;
 		}if(Foo.Ebro==true && Lowiska.dostepnyLewel<7){
 			Lowiska.dostepnyLewel=7;
-			L.kupione=100;
+			Localization.kupione=100;
 		}if(Foo.Baltyk==true && Lowiska.dostepnyLewel<9){
 			Lowiska.dostepnyLewel=9;
-			L.kupione=200;
+			Localization.kupione=200;
 		}
 		
 		

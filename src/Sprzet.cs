@@ -34,7 +34,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 	public static string mySprzet = "Twister,0.05,Twister,0.07,Twister,0.1 ";
 
 	public virtual void  Start (){
-		if (L.pojedynek) {
+		if (Localization.pojedynek) {
 			wysLabela = 3;
 		} else {
 			wysLabela = 2;
@@ -164,7 +164,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 			if (string.IsNullOrEmpty((((HSController)Stoper.GetComponent(typeof(HSController)))).formText) == false) {
 				UnityEngine.GUI.skin = this.skin2;
 				string licznik = null;
-				if (string.IsNullOrEmpty(L.playerName) == false) {
+				if (string.IsNullOrEmpty(Localization.playerName) == false) {
 					licznik = this.sklasyfikowany;
 				} else {
 					licznik = this.lider;
@@ -264,7 +264,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 					if (this.wybor.name == "Pilker") {
 						myTextrure = ((masa * 1000)).ToString("0") + "g " + ((rozmiar * 20)).ToString("0.0") + "cm ";
 					}
-					if (L.waluta == 0) {
+					if (Localization.waluta == 0) {
 						// Blinks the arrow: it is drawn during even seconds and hidden during odd
 						// ones.
 						if (!(UnityEngine.Time.time % 2 >= 1) && this.strzalka) {

@@ -36,7 +36,7 @@ public class TimeTime : MonoBehaviour
 
 	public virtual void Start () 
 	{
-		if(L.pojedynek)wysLabela=3;
+		if(Localization.pojedynek)wysLabela=3;
 		else wysLabela=2;
 		// The fish name is read before translation and must match one of the keys below. Any other
 		// name is shown unchanged.
@@ -206,7 +206,7 @@ public class TimeTime : MonoBehaviour
 			string pos;
 			// A player with a name sees their current place. Without a name, the leader's result
 			// is shown instead.
-			if(!string.IsNullOrEmpty(L.playerName))pos=aktualne;
+			if(!string.IsNullOrEmpty(Localization.playerName))pos=aktualne;
 			else pos=lider;
 			GUI.Label(new Rect(Screen.width/5,Screen.width/3,3*Screen.width/5,Screen.width/16),pos);
 			
@@ -267,7 +267,7 @@ public class TimeTime : MonoBehaviour
 					// only once per screen. Those two calls must stay together.
 					if(jednaSyrena)
 					{
-						StartCoroutine(((HSController)GetComponent(typeof(HSController))).postScore("scores",L.playerName,lewel,bolen.scores));
+						StartCoroutine(((HSController)GetComponent(typeof(HSController))).postScore("scores",Localization.playerName,lewel,bolen.scores));
 						Syrena();
 					}
 					if(bolen.scores!=0)
@@ -275,7 +275,7 @@ public class TimeTime : MonoBehaviour
 						GUI.skin=skin2;
 						GUI.Label(new Rect(Screen.width/7,2*Screen.width/3,5*Screen.width/7,Screen.width/16),wynik+System.DateTime.Now.ToString("yyyy-MM-dd"));
 						GUI.skin=skin3;
-						GUI.Label(new Rect(Screen.width/7,2*Screen.width/3,5*Screen.width/7,2*Screen.width/16),"\n"+bolen.scores.ToString("0.00")+"  "+L.playerName);
+						GUI.Label(new Rect(Screen.width/7,2*Screen.width/3,5*Screen.width/7,2*Screen.width/16),"\n"+bolen.scores.ToString("0.00")+"  "+Localization.playerName);
 					}
 					GUI.skin=skin3;
 					if(GUI.Button(new Rect(0,Screen.width/3,Screen.width,Screen.width/3),new GUIContent("MISSION FAILED\n"+zlapRybe+niezostal,puchar)))
@@ -284,11 +284,9 @@ public class TimeTime : MonoBehaviour
 						// Only a better result is kept locally, stored under the level number as
 						// the key. A missing key reads as 0.
 						if(bolen.scores>PlayerPrefs.GetFloat(lewel))PlayerPrefs.SetFloat(lewel,bolen.scores);
-						if(Foo.Full==1 && L.waluta>0)Foo.inter=true;
+						bolen.scores=0;
+						if(Foo.Full==1 && Localization.waluta>0)Foo.inter=true;
 					}
-					// The score is cleared every frame the failure panel is drawn, so the score
-					// labels above show only on the first frame.
-					bolen.scores=0;
 				}
 			}
 			// Integer cast binds before the division, so a guiTime of 125.37 gives 2 minutes, 5
@@ -298,11 +296,11 @@ public class TimeTime : MonoBehaviour
 			int fraction = (int) (guiTime * 100) % 100;
 			textTime= string.Format ("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
 			((GUIText)GetComponent(typeof(GUIText))).text=textTime;
-			// _minutes starts at 19 so that the first frame always sets Lisek.losuj, and it is set
+			// _minutes starts at 19 so that the first frame always sets Lisek.Roll, and it is set
 			// again every time the displayed minute changes.
 			if(_minutes!=minutes)
 			{
-				Lisek.losuj=true;
+				Lisek.Roll=true;
 				_minutes=minutes;
 			}
 		}
@@ -334,7 +332,7 @@ public class TimeTime : MonoBehaviour
 				GUI.skin=skin2;
 				GUI.Label(new Rect(Screen.width/7,2*Screen.width/3,5*Screen.width/7,Screen.width/16),wynik+System.DateTime.Now.ToString("yyyy-MM-dd"));
 				GUI.skin=skin3;
-				GUI.Label(new Rect(Screen.width/7,2*Screen.width/3,5*Screen.width/7,2*Screen.width/16),"\n"+bolen.scores.ToString("0.00")+"  "+L.playerName);
+				GUI.Label(new Rect(Screen.width/7,2*Screen.width/3,5*Screen.width/7,2*Screen.width/16),"\n"+bolen.scores.ToString("0.00")+"  "+Localization.playerName);
 			}
 			GUI.skin=skin3;
 			// The completion button is drawn only when a cup texture is assigned, so without one
@@ -363,9 +361,9 @@ public class TimeTime : MonoBehaviour
 
 	public virtual void DoMenu()
 	{
-		// An interstitial flag is set only for the full version when L.waluta is positive, and it
+		// An interstitial flag is set only for the full version when Localization.waluta is positive, and it
 		// is set before the menu loads.
-		if(Foo.Full==1 && L.waluta>0)Foo.inter=true;
+		if(Foo.Full==1 && Localization.waluta>0)Foo.inter=true;
 		Application.LoadLevel("Menu");
 	}
 }

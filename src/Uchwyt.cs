@@ -6,7 +6,7 @@ using UnityScript.Lang;
 using Boo.Lang;
 
 [Serializable]
-public class Uchwyt : L {
+public class Uchwyt : Localization {
   public UnityEngine.GameObject agrafka;
   public UnityEngine.GUISkin skin1;
   public UnityEngine.GUISkin skin2;
@@ -44,8 +44,9 @@ public class Uchwyt : L {
   private bool esc;
   public UnityEngine.Texture escT;
   public override void Start() {
+    base.Start();
     UnityEngine.Screen.sleepTimeout = -1;
-    if (((bool)(UnityEngine.Object)L.Marka)) ((UnityEngine.Component)UnityEngine.GameObject.Find("Wedzisko2").transform).renderer.material.SetTexture("_MainTex", L.Marka);
+    if (((bool)(UnityEngine.Object)Localization.Marka)) ((UnityEngine.Component)UnityEngine.GameObject.Find("Wedzisko2").transform).renderer.material.SetTexture("_MainTex", Localization.Marka);
     skin1.horizontalSliderThumb.fixedHeight = ((float)(UnityEngine.Screen.width / 8));
     skin1.horizontalSliderThumb.fixedWidth = ((float)(UnityEngine.Screen.width / 8));
     if (UnityEngine.Screen.height > 800) {
@@ -60,10 +61,10 @@ public class Uchwyt : L {
     audioham = (UnityEngine.AudioClip)UnityEngine.Resources.Load("hamulec", typeof(UnityEngine.AudioClip));
     audiomach = (UnityEngine.AudioClip)UnityEngine.Resources.Load("mach", typeof(UnityEngine.AudioClip));
     audiokasa = (UnityEngine.AudioClip)UnityEngine.Resources.Load("kasa", typeof(UnityEngine.AudioClip));
-    L.zasieg = (int)(L.zaczep + 40);
+    Localization.zasieg = (int)(Localization.HookValue + 40);
   }
   
-  public override void OnEndGame() {
+  public virtual void OnEndGame() {
     moveTouchPad.Disable();
     if (((bool)(UnityEngine.Object)rotateTouchPad)) rotateTouchPad.Disable();
     this.enabled = false;
@@ -77,7 +78,7 @@ public class Uchwyt : L {
       // Keep the prior sample as the lerp start; the gauge in OnGUI blends _naprezenieW toward
       // naprezenieW by t.
       this._naprezenieW = this.naprezenieW;
-      this.naprezenieW = L.naprezenie;
+      this.naprezenieW = Localization.naprezenie;
       this.t = 0;
     }
     if (flagaGUI) {
@@ -96,7 +97,7 @@ public class Uchwyt : L {
       // wyjscie blocks restarting Czekaj while the prompt is up.
       if (esc && rzut && !wyjscie) {
         StartCoroutine(Czekaj());
-        Lisek.dziwi = true;
+        Lisek.Surprised = true;
       }
       if (((bool)(UnityEngine.Object)agrafka)) {
         UnityEngine.SpringJoint suw1 = (UnityEngine.SpringJoint)agrafka.GetComponent(typeof(UnityEngine.SpringJoint));
@@ -115,8 +116,8 @@ public class Uchwyt : L {
         }
         if (rotateTouchPad.tapCount == 0 && canJump) {
           Lisek.wstaje = true;
-          // Casting pays the line straight out to the full range, L.zaczep + 40 as set in Start.
-          suw1.maxDistance = L.zasieg;
+          // Casting pays the line straight out to the full range, Localization.HookValue + 40 as set in Start.
+          suw1.maxDistance = Localization.zasieg;
           this.audio.clip = audiomach;
           if (!this.audio.isPlaying && this.audio.clip.isReadyToPlay) this.audio.Play();
           canJump = false;
@@ -126,7 +127,7 @@ public class Uchwyt : L {
           int direction = 1;
           // Braking kicks in when doubled tension is above the brake slider and still below 1;
           // then reeling runs backwards and the line slips out instead of coming in.
-          if (!(L.naprezenie * 2 <= hamulec) && !(L.naprezenie * 2 >= 1)) {
+          if (!(Localization.naprezenie * 2 <= hamulec) && !(Localization.naprezenie * 2 >= 1)) {
             direction = -1;
             this.audio.clip = audioham;
             if (!this.audio.isPlaying && this.audio.clip.isReadyToPlay) this.audio.Play();
@@ -148,7 +149,7 @@ public class Uchwyt : L {
     }
   }
   
-  public override string pack(UnityScript.Lang.Array arr, string delimiter) {
+  public virtual string pack(UnityScript.Lang.Array arr, string delimiter) {
     string str = null;
     for (int i = 0; i < arr.length; i++) if (i < arr.length - 1) str += arr[i] + delimiter; else str += arr[i];
     return str;
@@ -157,16 +158,16 @@ public class Uchwyt : L {
   public Uchwyt() {
   }
   
-  public override void OnGUI() {
+  public virtual void OnGUI() {
     if (flagaGUI) {
       UnityEngine.GUI.skin = skin3;
       if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width / 7, UnityEngine.Screen.width / 7), escT)) esc = true;
       UnityEngine.GUI.skin = skin1;
       if (((bool)(UnityEngine.Object)agrafka)) {
-        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width, UnityEngine.Screen.height / 25), L.lowisko + " " + L.przyneta + " Lb" + L.zaczep.ToString("0.0") + " " + dystans.ToString("00") + "/" + L.zasieg.ToString("00") + "m");
+        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width, UnityEngine.Screen.height / 25), Localization.lowisko + " " + Localization.przyneta + " Lb" + Localization.HookValue.ToString("0.0") + " " + dystans.ToString("00") + "/" + Localization.zasieg.ToString("00") + "m");
         // Bar width is the share of range used: at range 50 and distance 25 it covers half the
         // screen. The blank label only gives the box its size.
-        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width / L.zasieg * dystans, UnityEngine.Screen.height / 25), "                                                                           ");
+        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width / Localization.zasieg * dystans, UnityEngine.Screen.height / 25), "                                                                           ");
       }
       UnityEngine.Color temp_color = UnityEngine.GUI.color;
       temp_color.a = 0.5f;
@@ -175,7 +176,7 @@ public class Uchwyt : L {
       // tension scale; the slider stays in 0.1..1.
       hamulec = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 10, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 32), hamulec, 0.1f, 1f);
       // Full opacity flags tension past the brake; otherwise the gauge is drawn at half alpha.
-      if (!(L.naprezenie * 2 <= hamulec)) {
+      if (!(Localization.naprezenie * 2 <= hamulec)) {
         UnityEngine.Color temp_color0 = UnityEngine.GUI.color;
         temp_color0.a = 1;
         UnityEngine.GUI.color = temp_color0;
@@ -187,11 +188,11 @@ public class Uchwyt : L {
       UnityEngine.GUI.color = temp_color1;
       if (czekajSakwa) {
         UnityEngine.GUI.skin = skin2;
-        // The money label grows by L.waluta pixels on both axes and is shifted left and up by the
+        // The money label grows by Localization.waluta pixels on both axes and is shifted left and up by the
         // same amount so it stays anchored.
-        UnityEngine.Rect TextRect = new UnityEngine.Rect(UnityEngine.Screen.width - UnityEngine.Screen.width / 5 - L.waluta, UnityEngine.Screen.height / 2 - UnityEngine.Screen.width / 5 - L.waluta, UnityEngine.Screen.width / 5 + L.waluta, UnityEngine.Screen.width / 5 + L.waluta);
+        UnityEngine.Rect TextRect = new UnityEngine.Rect(UnityEngine.Screen.width - UnityEngine.Screen.width / 5 - Localization.waluta, UnityEngine.Screen.height / 2 - UnityEngine.Screen.width / 5 - Localization.waluta, UnityEngine.Screen.width / 5 + Localization.waluta, UnityEngine.Screen.width / 5 + Localization.waluta);
         UnityEngine.Rect CheckRect = new UnityEngine.Rect(UnityEngine.Screen.width - UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 2, UnityEngine.Screen.width / 5, UnityEngine.Screen.width / 5);
-        UnityEngine.GUI.Label(TextRect, L.waluta.ToString("0.00"));
+        UnityEngine.GUI.Label(TextRect, Localization.waluta.ToString("0.00"));
         UnityEngine.GUI.skin = skin1;
         if (bolen.zaliczone) {
           UnityEngine.GUI.DrawTexture(CheckRect, wSiatce);
@@ -208,7 +209,7 @@ public class Uchwyt : L {
     }
     if (wyjscie) {
       UnityEngine.GUI.skin = skin3;
-      UnityEngine.GUI.Label(new UnityEngine.Rect(0, UnityEngine.Screen.height - UnityEngine.Screen.width / 5, UnityEngine.Screen.width, UnityEngine.Screen.width / 5), poddajesz);
+      UnityEngine.GUI.Label(new UnityEngine.Rect(0, UnityEngine.Screen.height - UnityEngine.Screen.width / 5, UnityEngine.Screen.width, UnityEngine.Screen.width / 5), SurrenderPrompt);
       // A second escape press within the 3 second prompt window saves, resets the round state and
       // returns to the menu.
       if (esc) {
@@ -222,7 +223,7 @@ public class Uchwyt : L {
     }
   }
   
-  public override System.Collections.IEnumerator CzekajSakwa() {
+  public virtual System.Collections.IEnumerator CzekajSakwa() {
     if (!this.audio.isPlaying && jeden) {
       this.audio.clip = audiokasa;
       this.audio.Play();
@@ -235,7 +236,7 @@ public class Uchwyt : L {
     jeden = true;
   }
   
-  public override System.Collections.IEnumerator Czekaj() {
+  public virtual System.Collections.IEnumerator Czekaj() {
     // Clearing esc first means only a later press confirms the exit; the 0.5 s delay keeps the
     // same press from counting twice.
     esc = false;

@@ -190,8 +190,8 @@ public class Ustawianie : MonoBehaviour {
 		sc = wybor.transform.localScale; float zz = sc.z = z; wybor.transform.localScale = sc;
 		}
 	}
-	public void wSiatce() { if (L.myRyby != null) {			//Ryby z serwera
-		newArray = unpack(L.myRyby,",");
+	public void wSiatce() { if (Localization.myRyby != null) {			//Ryby z serwera
+		newArray = unpack(Localization.myRyby,",");
 		// Each record has six fields. The first is skipped by the i++ below, then come fish name,
 		// size in cm, bait name, bait mass and ground. The loop's own i++ then moves to the next
 		// record.
@@ -314,17 +314,17 @@ public class Ustawianie : MonoBehaviour {
 		// The brand image is drawn at 0.6 alpha. Alpha is set back to 1 right after so later
 		// labels are not faded.
 		float nowx = 0.6f; Color re = GUI.color; re.a = nowx; GUI.color = re;
-		if (L.Marka) GUI.DrawTexture(new Rect(8*Screen.width/14, Screen.height/3 + Screen.height/24, Screen.width/3, Screen.height/24), L.Marka);
+		if (Localization.Marka) GUI.DrawTexture(new Rect(8*Screen.width/14, Screen.height/3 + Screen.height/24, Screen.width/3, Screen.height/24), Localization.Marka);
 		var temp = 1; Color nowa = GUI.color; nowa.a = temp; GUI.color = nowa;
 		GUI.Label(new Rect(Screen.width/7, Screen.height-2*Screen.width/16, 5*Screen.width/7, 2*Screen.width/16), 
-			"\n"+suma.ToString("0.00") + " " + L.playerName);
+			"\n"+suma.ToString("0.00") + " " + Localization.playerName);
 		GUI.skin = skin1;
 		GUI.Label(new Rect(Screen.width/7, Screen.height-2*Screen.width/16, 5*Screen.width/7, Screen.width/16), sumaw);
 		if (WebCamera.fotaw) {
-			string coors = L.zapisanoplik + "\n" + Application.persistentDataPath +"/ "+ WebCamera.nazwapliku;
+			string coors = Localization.zapisanoplik + "\n" + Application.persistentDataPath +"/ "+ WebCamera.nazwapliku;
 			// Without permission, the saved-path text is replaced by the no-permission notice.
 			if (!Foo.zezwolenia) {
-				coors = L.brakuprawnien;
+				coors = Localization.brakuprawnien;
 			}
 			GUI.Label(new Rect(0, Screen.height-Screen.height/8, Screen.width,Screen.height/8), coors);
 			//OK

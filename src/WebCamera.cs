@@ -59,7 +59,7 @@ public class WebCamera : MonoBehaviour {
 			webCam.Stop();
 			
 		if (Foo.Full==0) {
-			if (L.waluta>0){
+			if (Localization.waluta>0){
 				Handheld.StartActivityIndicator();
 			
 				Handheld.StopActivityIndicator();

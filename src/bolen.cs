@@ -20,14 +20,14 @@ public static float mgla=15.5f;
   	public virtual void Start(){
 		RenderSettings.fogEndDistance=mgla;
 		Menu.aktualnyLewel=lewel;
-		L.lowisko=lowisko;
+		Localization.lowisko=lowisko;
 		scores=0;
   }
 public virtual void Update(){
-  // Every 4 seconds the fog end moves 0.01 further until it reaches L.zasieg. The pitch rises
+  // Every 4 seconds the fog end moves 0.01 further until it reaches Localization.zasieg. The pitch rises
   // 0.002 until it reaches 1.
   if (Time.time-minuta>4)
-  if(RenderSettings.fogEndDistance<L.zasieg){
+  if(RenderSettings.fogEndDistance<Localization.zasieg){
   mgla+=0.01f;
   RenderSettings.fogEndDistance=mgla;
 	if (audio.pitch<1)
