@@ -53,6 +53,8 @@ public class Localization : MonoBehaviour {
 	public static string restorepurchahes = "Przywróć\nzakupy";
 
 	public virtual void Start() {
+		// A game already under way keeps CONTINUE on its button, in the new words.
+		bool dalej = graj == cont;
 		string language = Application.systemLanguage.ToString();
 		if (language == "Russian") {
 			FlagTexture = RussianFlag;
@@ -255,6 +257,7 @@ public class Localization : MonoBehaviour {
 			Pojedynek = "Duel";
 			OpponentNickPrompt = "Enter opponent's nickname:";
 		}
+		if (dalej) graj = cont;
 	}
 
 	public virtual void Update() {

@@ -72,7 +72,7 @@ namespace SerwerWynikow {
 				log("server: addscore " + P("table") + " " + P("columName") + " " + P("name") + " " + P("score"));
 				return Encoding.UTF8.GetBytes("OK");
 			}
-			if (plik == "display.php") return Encoding.UTF8.GetBytes(Ranking(P("table"), P("columName"), P("name"), P("przeciwnikName")));
+			if (plik == "display.php") return Encoding.UTF8.GetBytes(Ranking(P("table"), P("columName"), P("name"), P("device"), P("przeciwnikName")));
 			string sciezka = Path.Combine(katalogStudia, plik);
 			if (plik.Length > 0 && File.Exists(sciezka)) return File.ReadAllBytes(sciezka);
 			kod = 404;
@@ -81,9 +81,11 @@ namespace SerwerWynikow {
 
 		/// <summary>best&lt;level&gt;: each player's best for the level, highest first; last&lt;level&gt;:
 		/// the latest scores; best: the sum of each player's bests. With a name, that player's place
-		/// follows; with an opponent, only the two players are listed.</summary>
-		string Ranking(string tabela, string kolumna, string gracz, string przeciwnik) {
-			IEnumerable<Wynik> wTabeli = wyniki.Where(w => w.tabela == tabela);
+		/// follows; with an opponent, only the two players (the opponent and the name or device
+		/// asking) are listed.</summary>
+		string Ranking(string tabela, string kolumna, string gracz, string urzadzenie, string przeciwnik) {
+			IEnumerable<Wynik> wTabeli = wyniki.Where(w => w.tabela == tabela
+				&& (string.IsNullOrEmpty(przeciwnik) || w.gracz == przeciwnik || w.gracz == gracz || w.urzadzenie == urzadzenie));
 			string poziom = kolumna.StartsWith("best") ? kolumna.Substring(4) : kolumna.StartsWith("last") ? kolumna.Substring(4) : kolumna;
 			List<KeyValuePair<string, float>> najlepsze = (poziom.Length == 0
 				? wTabeli.GroupBy(w => new { w.gracz, w.kolumna }).Select(g => new { g.Key.gracz, p = g.Max(w => w.punkty) }).GroupBy(x => x.gracz).Select(g => new KeyValuePair<string, float>(g.Key, g.Sum(x => x.p)))
@@ -92,7 +94,6 @@ namespace SerwerWynikow {
 			List<KeyValuePair<string, float>> lista = kolumna.StartsWith("last")
 				? wTabeli.Where(w => w.kolumna == poziom).OrderByDescending(w => w.numer).Select(w => new KeyValuePair<string, float>(w.gracz, w.punkty)).ToList()
 				: najlepsze;
-			if (!string.IsNullOrEmpty(przeciwnik)) lista = lista.Where(p => p.Key == gracz || p.Key == przeciwnik).ToList();
 			StringBuilder t = new StringBuilder();
 			for (int i = 0; i < lista.Count && i < 10; i++) t.Append(i + 1).Append(". ").Append(lista[i].Value.ToString("0.00", CultureInfo.InvariantCulture)).Append("  ").Append(lista[i].Key).Append('\n');
 			int miejsce = najlepsze.FindIndex(p => p.Key == gracz);

@@ -27,3 +27,178 @@ public class MenuTesty {
 		Assert.False(s.Widac("Enter your name"));
 	}
 }
+
+public class MenuTesty2 {
+	[Fact]
+	public void Nowa_gra_i_kontynuuj_prowadza_do_listy_lowisk() {
+		using Sesja s = new Sesja();
+		s.W("click NEW GAME", "frame");
+		Assert.Equal("lowiska", Application.loadedLevelName);
+		s.W("load Menu", "frame");
+		Assert.True(s.Widac("CONTINUE"));
+	}
+
+	[Fact]
+	public void Zapis_potem_wyjscie_dwoma_nacisnieciami_albo_powrot() {
+		using Sesja s = new Sesja();
+		s.W("wait 2");
+		Localization.waluta = 12;
+		s.W("click SAVE", "wait 1.5");
+		Assert.Equal(12, PlayerPrefs.GetFloat("waluta"));
+		Assert.True(s.Widac("Trophies saved"));
+		s.W("click QUIT", "wait 3.5");
+		Assert.False(s.Zalogowano("Quit"));
+		s.W("click QUIT", "wait 3.5");
+		Assert.True(s.Zalogowano("Quit"));
+		s.W("click BACK", "frame");
+		Assert.False(s.Widac("Trophies saved"));
+	}
+}
+
+public class MenuTesty3 {
+	[Fact]
+	public void Wczytaj_przywraca_a_zeruj_daje_domyslne() {
+		using Sesja s = new Sesja();
+		s.W("wait 2");
+		Localization.waluta = 40;
+		Localization.HookValue = 7;
+		s.W("click SAVE", "wait 1.5", "click BACK");
+		Localization.waluta = 1;
+		s.W("click LOAD", "frame");
+		Assert.True(s.Widac("Load or\nreset the game"));
+		s.W("click LOAD");
+		Assert.Equal(40, Localization.waluta);
+		Assert.Equal(7, Localization.HookValue);
+		s.W("wait 3.5");
+		Assert.Equal("lowiska", Application.loadedLevelName);
+		s.W("load Menu", "click LOAD", "click GAME RESET", "wait 1.5");
+		Assert.Equal(0, Localization.waluta);
+		Assert.Equal(5, PlayerPrefs.GetFloat("zaczep"));
+		Assert.Equal("Twister,0.07,Twister,0.1,Twister,0.12 ", PlayerPrefs.GetString("mySprzet"));
+	}
+
+	[Fact]
+	public void Koszyk_z_poziomem_punktami_zylka_i_FA() {
+		using Sesja s = new Sesja();
+		s.W("wait 2");
+		Localization.waluta = 3.5f;
+		s.W("click SAVE", "frame");
+		Assert.True(s.Widac("Level \t1"));
+		Assert.True(s.Widac("Lb \t5.0"));
+		Assert.True(s.Widac("$ FA \t3.50"));
+		Assert.Equal(3, s.Ekran.Count(w => w.rodzaj == "DrawTexture" && w.obraz == "Twister"));
+	}
+
+	[Fact]
+	public void Muzyka_wlaczana_i_wylaczana_zapamietana() {
+		string prefs;
+		using (Sesja s = new Sesja()) {
+			s.W("wait 2");
+			Assert.True(Foo.muza.isPlaying);
+			s.W("click glosnik");
+			Assert.False(Foo.muza.isPlaying);
+			Assert.Equal(1, PlayerPrefs.GetInt("wycisz"));
+			prefs = s.Prefs;
+		}
+		using (Sesja s = new Sesja(prefs: prefs)) {
+			s.W("frame");
+			Assert.False(Foo.muza.isPlaying);
+			s.W("click glosnik");
+			Assert.True(Foo.muza.isPlaying);
+		}
+	}
+
+	[Fact]
+	public void Wyjscie_klawiszem_dopiero_za_drugim_razem() {
+		using Sesja s = new Sesja();
+		s.W("key escape");
+		Assert.True(s.Widac("REPEAT to exit"));
+		s.W("wait 4");
+		Assert.False(s.Zalogowano("Quit"));
+		s.W("key escape", "wait 3.5");
+		Assert.True(s.Zalogowano("Quit"));
+	}
+
+	[Fact]
+	public void Zarabiaj_przez_film_z_nagroda() {
+		using Sesja s = new Sesja();
+		s.W("frame");
+		Assert.False(s.Widac("EARN"));
+		Reklamy.AdService.LoadRewardedVideo(30);
+		s.W("frame", "click EARN", "frame");
+		Assert.Equal(30, Foo.kasaRek);
+		Assert.False(Foo.videoR);
+	}
+
+	[Fact]
+	public void Linki_spolecznosciowe_i_przyciski_ekranow() {
+		using Sesja s = new Sesja();
+		s.W("click youtube", "click facebook", "click home", "click twitter");
+		Assert.Equal(4, s.Log.Count(l => l.StartsWith("OpenURL https://") || l.StartsWith("OpenURL http://studio.example/games")));
+		s.W("click Shop", "frame");
+		Assert.Equal("sklep", Application.loadedLevelName);
+		s.W("load Menu", "click Fisheries", "frame");
+		Assert.Equal("lowiska", Application.loadedLevelName);
+		s.W("load Menu", "click ryby", "frame");
+		Assert.Equal("ryby", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Gwiazdki_za_zaliczone_poziomy() {
+		using Sesja s = new Sesja();
+		s.W("wait 2");
+		Lowiska.dostepnyLewel = 5;
+		s.W("frame");
+		Assert.Equal(3, s.Ekran.Count(w => w.obraz == "gwiazdka"));
+		s.W("load lowiska", "frame");
+		Assert.Equal(3, s.Ekran.Count(w => w.obraz == "gwiazdka"));
+	}
+}
+
+public class MenuTesty4 {
+	/// <summary>Posts a score the way the game does, through HSController.</summary>
+	public static void Wynik(string gracz, string poziom, float punkty, string urzadzenie = null) {
+		string moje = SystemInfo.deviceUniqueIdentifier;
+		SystemInfo.deviceUniqueIdentifier = urzadzenie ?? moje;
+		GameObject g = new GameObject("wynik");
+		g.AddComponent<HSController>().StartCoroutine(g.GetComponent<HSController>().postScore("scores", gracz, poziom, punkty));
+		Engine.Usun(g);
+		SystemInfo.deviceUniqueIdentifier = moje;
+	}
+
+	[Fact]
+	public void Pojedynek_nik_przeciwnika_naglowek_i_ostatnie_wyniki() {
+		using Sesja s = new Sesja();
+		Wynik("Ala9", "2", 3); Wynik("Bob9", "2", 4, "inne"); Wynik("Cez9", "2", 5, "trzecie");
+		s.Gracz("Ala9");
+		s.W("click Duel", "frame");
+		Assert.Contains(s.Ekran, w => w.rodzaj == "TextField");
+		s.W("type Bob9", "wait 1", "click OK", "frame");
+		Assert.True(s.Widac("Duel: Ala9 -vs- Bob9"));
+		s.W("click Fisheries", "click Odra", "frame");
+		string ranking = Sesja.Skrypt<HSController>("Lowiska").formText;
+		Assert.Contains("Bob9", ranking);
+		Assert.Contains("Ala9", ranking);
+		Assert.DoesNotContain("Cez9", ranking);
+	}
+
+	[Fact]
+	public void Baner_ze_strony_studia_otwiera_link_albo_zakup_FULL() {
+		string plik = System.IO.Path.Combine(System.AppContext.BaseDirectory, "studio", "fishingASP.txt"), link = File.ReadAllText(plik);
+		using (Sesja s = new Sesja()) {
+			s.Gracz();
+			s.W("load Menu", "click fishingASP");
+			Assert.True(s.Zalogowano("OpenURL " + link));
+		}
+		try {
+			File.WriteAllText(plik, "StoreInventory.BuyItem( PhyreAssets.FULL.ItemId )");
+			using Sesja s = new Sesja();
+			s.Gracz();
+			s.W("load Menu", "click fishingASP");
+			Assert.True(s.Zalogowano("BuyItem full"));
+			Assert.Equal(1, Foo.Full);
+		} finally {
+			File.WriteAllText(plik, link);
+		}
+	}
+}
