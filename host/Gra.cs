@@ -89,8 +89,12 @@ public class Gra {
 		return false;
 	}
 
+	/// <summary>The object of that name; NAME#N picks the N-th of several.</summary>
 	static GameObject Obiekt(string nazwa) {
-		GameObject g = GameObject.Find(nazwa);
+		int krzyzyk = nazwa.LastIndexOf('#');
+		GameObject g = krzyzyk > 0 && int.TryParse(nazwa.Substring(krzyzyk + 1), out int n)
+			? Engine.Obiekty.Where(o => o && o.activeSelf && o.name == nazwa.Substring(0, krzyzyk)).ElementAtOrDefault(n - 1)
+			: GameObject.Find(nazwa);
 		if (!g) throw new ArgumentException("no object " + nazwa);
 		return g;
 	}
