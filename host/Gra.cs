@@ -30,10 +30,10 @@ public class Gra {
 
 	/// <summary>Starts the score and studio server and points the web at it, sets the paths and
 	/// registers the prefabs; once a process.</summary>
-	public static void Przygotuj(Action<string> log) {
+	public static void Przygotuj() {
 		if (Serwer != null) return;
 		string katalog = AppContext.BaseDirectory;
-		Serwer = new SerwerWynikow.Serwer("YOUR_SECRET_KEY", Path.Combine(katalog, "studio"), log);
+		Serwer = new SerwerWynikow.Serwer("YOUR_SECRET_KEY", Path.Combine(katalog, "studio"), Engine.Loguj);
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Serwer.Port);
 		Application.dataPath = katalog.TrimEnd('/');
 		Sceny.Zarejestruj();
@@ -42,7 +42,7 @@ public class Gra {
 	public Gra(Action<string> pisz) {
 		this.pisz = pisz;
 		Engine.Zdarzenie += pisz;
-		Przygotuj(pisz);
+		Przygotuj();
 	}
 
 	/// <summary>Loads the first scene.</summary>

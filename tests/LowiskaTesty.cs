@@ -28,7 +28,7 @@ public class LowiskaTesty {
 	[Fact]
 	public void Szczegoly_lowiska_obraz_najlepsi_opis_i_wejscie() {
 		using Sesja s = new Sesja();
-		MenuTesty4.Wynik("Ola16", "2", 77);
+		Sesja.Wynik("Ola16", "2", 77);
 		s.W("load lowiska", "click Odra", "frame");
 		Assert.True(s.Widac("The best in Odra"));
 		Assert.Contains("Ola16", s.Widget("Ola16").tekst);

@@ -156,20 +156,10 @@ public class MenuTesty3 {
 }
 
 public class MenuTesty4 {
-	/// <summary>Posts a score the way the game does, through HSController.</summary>
-	public static void Wynik(string gracz, string poziom, float punkty, string urzadzenie = null) {
-		string moje = SystemInfo.deviceUniqueIdentifier;
-		SystemInfo.deviceUniqueIdentifier = urzadzenie ?? moje;
-		GameObject g = new GameObject("wynik");
-		g.AddComponent<HSController>().StartCoroutine(g.GetComponent<HSController>().postScore("scores", gracz, poziom, punkty));
-		Engine.Usun(g);
-		SystemInfo.deviceUniqueIdentifier = moje;
-	}
-
 	[Fact]
 	public void Pojedynek_nik_przeciwnika_naglowek_i_ostatnie_wyniki() {
 		using Sesja s = new Sesja();
-		Wynik("Ala9", "2", 3); Wynik("Bob9", "2", 4, "inne"); Wynik("Cez9", "2", 5, "trzecie");
+		Sesja.Wynik("Ala9", "2", 3); Sesja.Wynik("Bob9", "2", 4, "inne"); Sesja.Wynik("Cez9", "2", 5, "trzecie");
 		s.Gracz("Ala9");
 		s.W("click Duel", "frame");
 		Assert.Contains(s.Ekran, w => w.rodzaj == "TextField");

@@ -34,7 +34,7 @@ public sealed class Sesja : IDisposable {
 
 	/// <summary>Puts back every static field of the engine stand-in and the scripts.</summary>
 	static void Przywroc() {
-		Gra.Przygotuj(_ => { });
+		Gra.Przygotuj();
 		IEnumerable<FieldInfo> pola = new[] { typeof(GameObject).Assembly, typeof(Menu).Assembly }.SelectMany(a => a.GetTypes())
 			.Where(t => !t.ContainsGenericParameters).SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)).Where(f => !f.IsLiteral);
 		if (poczatkowe == null) {
@@ -69,6 +69,16 @@ public sealed class Sesja : IDisposable {
 
 	/// <summary>A player who typed a name in the Menu.</summary>
 	public void Gracz(string imie = "Ala") { W("type " + imie, "wait 1", "click OK", "frame"); }
+
+	/// <summary>Posts a score the way the game does, through HSController.</summary>
+	public static void Wynik(string gracz, string poziom, float punkty, string urzadzenie = null) {
+		string moje = SystemInfo.deviceUniqueIdentifier;
+		SystemInfo.deviceUniqueIdentifier = urzadzenie ?? moje;
+		GameObject g = new GameObject("wynik");
+		g.AddComponent<HSController>().StartCoroutine(g.GetComponent<HSController>().postScore("scores", gracz, poziom, punkty));
+		Engine.Usun(g);
+		SystemInfo.deviceUniqueIdentifier = moje;
+	}
 
 	public void Dispose() {
 		Assert.DoesNotContain(Log, l => l.StartsWith("Exception"));

@@ -150,14 +150,16 @@ namespace UnityEngine {
 		public bool enableEmission = true;
 	}
 
-	/// <summary>Playing lasts the clip's length of game time, or until Stop when it loops.</summary>
+	/// <summary>Playing lasts the clip's length of game time, or until Stop when it loops;
+	/// another clip stops it.</summary>
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
+		AudioClip klip;
+		public AudioClip clip { get { return klip; } set { if (value != klip) Stop(); klip = value; } }
 		public float volume = 1;
 		public float pitch = 1;
 		public bool loop;
 		float poczatek = float.NaN;
-		public bool isPlaying { get { return !float.IsNaN(poczatek) && Time.time >= poczatek && (loop || Time.time < poczatek + (clip ? clip.length : 0)); } }
+		public bool isPlaying { get { return !float.IsNaN(poczatek) && Time.time >= poczatek && (loop || Time.time < poczatek + (klip ? klip.length : 0)); } }
 		public void Play() { poczatek = Time.time; }
 		public void PlayDelayed(float delay) { poczatek = Time.time + delay; }
 		public void Stop() { poczatek = float.NaN; }

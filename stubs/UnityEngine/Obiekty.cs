@@ -25,12 +25,14 @@ namespace UnityEngine {
 		/// <summary>Clones a game object with its components and their public fields, or any other
 		/// asset, naming the clone name + "(Clone)".</summary>
 		public static Object Instantiate(Object original) {
+			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			if (original is GameObject g) return Engine.Klonuj(g, g.transform.position, g.transform.rotation);
 			Object kopia = original.Kopia();
 			kopia.name = original.name + "(Clone)";
 			return kopia;
 		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
+			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			return Engine.Klonuj((GameObject)original, position, rotation);
 		}
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
