@@ -131,10 +131,15 @@ public class MenuTesty3 {
 	}
 
 	[Fact]
-	public void Linki_spolecznosciowe_i_przyciski_ekranow() {
+	public void Linki_spolecznosciowe() {
 		using Sesja s = new Sesja();
 		s.W("click youtube", "click facebook", "click home", "click twitter");
 		Assert.Equal(4, s.Log.Count(l => l.StartsWith("OpenURL https://") || l.StartsWith("OpenURL http://studio.example/games")));
+	}
+
+	[Fact]
+	public void Przyciski_sklepu_lowisk_i_ryb() {
+		using Sesja s = new Sesja();
 		s.W("click Shop", "frame");
 		Assert.Equal("sklep", Application.loadedLevelName);
 		s.W("load Menu", "click Fisheries", "frame");

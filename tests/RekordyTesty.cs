@@ -1,0 +1,87 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RekordyTesty {
+	[Fact]
+	public void Rekordowa_ryba_przyneta_lowisko_klasyfikacja_i_sterowanie() {
+		using Sesja s = new Sesja();
+		s.Gracz("Iga36");
+		Sesja.Wynik("Iga36", "2", 4);
+		Sesja.Wynik("Iga36", "4", 6);
+		PlayerPrefs.SetFloat("2", 4);
+		PlayerPrefs.SetFloat("4", 6);
+		s.W("load ryby", "wait 0.1");
+		Assert.True(s.Widac("RECORD fish: Perch 18 cm\nIsca: Storm Salmo Rover 0.05 g\nFisheries: POLAND rz.Odra"));
+		Assert.Equal("POLAND rz.Odra", GameObject.Find("Plansza").renderer.material.mainTexture.name);
+		Assert.True(s.Widac("General Classification"));
+		Assert.Contains("10.00  Iga36", Sesja.Skrypt<HSController>("Ustawianie").formText);
+		Assert.True(s.Widac("\n10.00 Iga36"));
+		Ryba rekord = Sesja.Skrypt<Ryba>("Okon");
+		Assert.Same(GameObject.Find("Agrafka").rigidbody, rekord.hingeJoint.connectedBody);
+		Transform dno = GameObject.Find("Dno").transform;
+		s.W("tap Dno", "hold moveTouchPad 0 0.5", "hold rotateTouchPad 0.5 0.5", "wait 0.5");
+		Assert.NotEqual(Vector2.zero, dno.renderer.material.mainTextureOffset);
+		Assert.True(dno.eulerAngles.y > 0);
+		Assert.True(dno.localScale.x > 4);
+	}
+
+	[Fact]
+	public void Zdjecie_i_zrzut_ze_sciezka_albo_brakiem_uprawnien_OK_do_menu() {
+		using (Sesja s = new Sesja()) {
+			s.W("load ryby", "tap Dno", "frame", "click esc", "wait 1.1");
+			string plik = Path.Combine(Application.persistentDataPath, WebCamera.nazwapliku);
+			Assert.True(File.Exists(plik));
+			Assert.True(s.Widac("The picture was taken and saved to disk:\n" + Application.persistentDataPath + "/ " + WebCamera.nazwapliku));
+			s.W("click OK", "frame");
+			Assert.Equal("Menu", Application.loadedLevelName);
+			File.Delete(plik);
+		}
+		using (Sesja s = new Sesja()) {
+			AndroidJavaObject.zezwolenia.Clear();
+			s.W("load ryby", "tap Dno", "frame", "click esc", "wait 1.1");
+			Assert.True(s.Widac("Error. Set permissions for FishingAsp3D"));
+			File.Delete(Path.Combine(Application.persistentDataPath, WebCamera.nazwapliku));
+			s.W("key escape");
+			Assert.True(s.Zalogowano("screenshot "));
+			File.Delete(s.Log.Last(l => l.StartsWith("screenshot ")).Substring(11));
+		}
+	}
+
+	[Fact]
+	public void Wykrywanie_przesuniecia() {
+		using Sesja s = new Sesja();
+		s.W("load ryby", "swipe 100 100 110 300 0.2");
+		PrzerzucEkran p = Sesja.Skrypt<PrzerzucEkran>("Przerzuc");
+		Assert.True(p.moving);
+		Assert.False(p.audio.isPlaying);
+		p.moving = false;
+		s.W("swipe 100 300 300 310 0.2");
+		Assert.True(p.moving);
+		Assert.True(p.audio.isPlaying);
+		p.moving = false;
+		s.W("swipe 100 300 300 310 2");
+		Assert.False(p.moving);
+	}
+}
+
+public class OnlineTesty {
+	[Fact]
+	public void Wynik_wyslany_z_podpisem_i_ranking_pobrany() {
+		using Sesja s = new Sesja();
+		Assert.Equal(System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes("Eda3912.5YOUR_SECRET_KEY"))).ToLowerInvariant(), Md5.Md5Sum("Eda39" + 12.5f + "YOUR_SECRET_KEY"));
+		Sesja.Wynik("Eda39", "8", 12.5f);
+		Assert.True(s.Zalogowano("server: addscore scores 8 Eda39 12.5"));
+		HSController hs = new GameObject("hs").AddComponent<HSController>();
+		hs.gameObject.AddComponent<GUIText>();
+		hs.StartCoroutine(hs.getScores("scores", "best8", "Eda39"));
+		s.W("frame");
+		Assert.Equal("1. 12.50  Eda39\nPlace 1: 12.50  Eda39\n", hs.formText);
+		WWW zly = new WWW("http://scores.example/zik/addscore.php?name=Eda39&score=99&hash=0&table=scores&columName=8");
+		Assert.NotNull(zly.error);
+		hs.StartCoroutine(hs.getScores("scores", "best8", ""));
+		s.W("frame");
+		Assert.Equal("1. 12.50  Eda39\n", hs.formText);
+	}
+}
