@@ -92,3 +92,14 @@ public class ZasadyTesty {
 		}
 	}
 }
+
+public class ScenyTesty {
+	[Fact]
+	public void Kazda_scena_laduje_sie_bez_wyjatku() {
+		using Sesja s = new Sesja();
+		for (int i = 0; i < Sceny.Nazwy.Length; i++) {
+			s.W("load " + i, "wait 1");
+			Assert.Equal(Sceny.Nazwy[i], Application.loadedLevelName);
+		}
+	}
+}
