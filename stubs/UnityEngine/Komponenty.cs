@@ -9,9 +9,6 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		public float mass = 1;
 		public float drag;
-		public Vector3 velocity;
-		public bool useGravity = true;
-		public bool isKinematic;
 		/// <summary>Every force added, in order.</summary>
 		public List<Vector3> sily = new List<Vector3>();
 		public void AddForce(Vector3 force) { sily.Add(force); }
@@ -28,9 +25,6 @@ namespace UnityEngine {
 	public class HingeJoint : Joint { }
 	public class SpringJoint : Joint {
 		public float maxDistance;
-		public float minDistance;
-		public float spring = 2;
-		public float damper = 0.2f;
 	}
 
 	/// <summary>A box of size × scale around the object's position, for raycasts.</summary>

@@ -59,7 +59,6 @@ namespace UnityEngine {
 			transform = (Transform)AddComponent(typeof(Transform));
 			Engine.Obiekty.Add(this);
 		}
-		public bool activeInHierarchy { get { return activeSelf; } }
 		public GameObject gameObject { get { return this; } }
 		/// <summary>An object becoming active wakes its components that have not had Awake.</summary>
 		public void SetActive(bool value) {
@@ -179,7 +178,6 @@ namespace UnityEngine {
 			Engine.Wznow(c);
 			return c;
 		}
-		public void StopAllCoroutines() { foreach (Coroutine c in Engine.Korutyny.Where(k => k.wlasciciel == this)) c.skonczona = true; }
 	}
 
 	/// <summary>The stand-in's side of the engine that the host drives: the scene's objects, the

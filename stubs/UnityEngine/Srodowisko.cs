@@ -19,12 +19,11 @@ namespace UnityEngine {
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Escape, Space, Return, Menu }
+	public enum KeyCode { None, Escape }
 
 	public struct Touch {
 		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 		public int tapCount;
 	}
@@ -95,7 +94,6 @@ namespace UnityEngine {
 		public static void SetFloat(string key, float value) { dane.f[key] = value; Zapisz(); }
 		public static void SetInt(string key, int value) { dane.i[key] = value; Zapisz(); }
 		public static void SetString(string key, string value) { dane.s[key] = value; Zapisz(); }
-		public static void DeleteAll() { dane = new Dane(); Zapisz(); }
 		public static IEnumerable<string> Wypisz() {
 			return dane.f.Select(p => p.Key + " = " + p.Value).Concat(dane.i.Select(p => p.Key + " = " + p.Value)).Concat(dane.s.Select(p => p.Key + " = \"" + p.Value + "\"")).OrderBy(x => x, StringComparer.Ordinal);
 		}
