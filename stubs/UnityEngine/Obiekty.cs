@@ -161,7 +161,7 @@ namespace UnityEngine {
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction {
 		internal MonoBehaviour wlasciciel;
-		internal readonly Stack<IEnumerator> stos = new Stack<IEnumerator>();
+		internal IEnumerator e;
 		internal object czeka;
 		internal float od;
 		internal int klatka;
@@ -172,8 +172,7 @@ namespace UnityEngine {
 		/// <summary>Runs the routine at once up to its first yield; the host resumes it in later
 		/// frames.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) {
-			Coroutine c = new Coroutine { wlasciciel = this };
-			c.stos.Push(routine);
+			Coroutine c = new Coroutine { wlasciciel = this, e = routine };
 			Engine.Korutyny.Add(c);
 			Engine.Wznow(c);
 			return c;
@@ -244,17 +243,18 @@ namespace UnityEngine {
 			return m;
 		}
 
-		/// <summary>Calls a message on one behaviour; one that returns IEnumerator runs as a
-		/// coroutine. Says whether the behaviour has it.</summary>
-		public static bool Wyslij(MonoBehaviour mb, string wiadomosc, object argument) {
+		/// <summary>Calls a message on one behaviour, if it has it; one that returns IEnumerator runs
+		/// as a coroutine.</summary>
+		internal static void Wyslij(MonoBehaviour mb, string wiadomosc, object argument) {
 			MethodInfo m = Metoda(mb.GetType(), wiadomosc);
-			if (m == null) return false;
+			if (m == null) return;
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { argument };
+			// Each script's OnGUI starts with the default skin.
+			if (wiadomosc == "OnGUI") GUI.skin = null;
 			try {
 				object wynik = m.Invoke(mb, args);
 				if (wynik is IEnumerator e) mb.StartCoroutine(e);
 			} catch (TargetInvocationException ex) { Wyjatek(ex.InnerException); }
-			return true;
 		}
 
 		/// <summary>Sends a message to every behaviour of an object (as physics events do, also
@@ -265,7 +265,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Live, active behaviours of the scene, in order of creation.</summary>
-		public static List<MonoBehaviour> Zachowania() {
+		static List<MonoBehaviour> Zachowania() {
 			return Obiekty.Where(g => g && g.activeSelf && g.wScenie).SelectMany(g => g.komponenty.OfType<MonoBehaviour>()).Where(m => m).ToList();
 		}
 
@@ -288,7 +288,6 @@ namespace UnityEngine {
 				bool gotowa = c.czeka switch {
 					WaitForSeconds w => Time.time >= c.od + w.sekundy,
 					WWW w => w.isDone,
-					Coroutine k => k.skonczona,
 					_ => true
 				};
 				if (gotowa) Wznow(c);
@@ -296,19 +295,16 @@ namespace UnityEngine {
 		}
 
 		internal static void Wznow(Coroutine c) {
-			while (c.stos.Count > 0) {
-				IEnumerator e = c.stos.Peek();
-				bool dalej;
-				try { dalej = e.MoveNext(); } catch (Exception ex) { Wyjatek(ex); c.stos.Clear(); break; }
-				if (!dalej) { c.stos.Pop(); continue; }
-				if (e.Current is IEnumerator zagniezdzona) { c.stos.Push(zagniezdzona); continue; }
-				c.czeka = e.Current;
+			bool dalej;
+			try { dalej = c.e.MoveNext(); } catch (Exception ex) { Wyjatek(ex); dalej = false; }
+			if (dalej) {
+				c.czeka = c.e.Current;
 				c.od = Time.time;
 				c.klatka = Time.frameCount;
-				return;
+			} else {
+				c.skonczona = true;
+				Korutyny.Remove(c);
 			}
-			c.skonczona = true;
-			Korutyny.Remove(c);
 		}
 
 		/// <summary>Destroys what is due: components leave their object, objects leave the
