@@ -26,9 +26,6 @@ public class MenuTesty {
 		Assert.True(s.Widac("Welcome Ala"));
 		Assert.False(s.Widac("Enter your name"));
 	}
-}
-
-public class MenuTesty2 {
 	[Fact]
 	public void Nowa_gra_i_kontynuuj_prowadza_do_listy_lowisk() {
 		using Sesja s = new Sesja();
@@ -53,9 +50,6 @@ public class MenuTesty2 {
 		s.W("click BACK", "frame");
 		Assert.False(s.Widac("Trophies saved"));
 	}
-}
-
-public class MenuTesty3 {
 	[Fact]
 	public void Wczytaj_przywraca_a_zeruj_daje_domyslne() {
 		using Sesja s = new Sesja();
@@ -158,9 +152,6 @@ public class MenuTesty3 {
 		s.W("load lowiska", "frame");
 		Assert.Equal(3, s.Ekran.Count(w => w.obraz == "gwiazdka"));
 	}
-}
-
-public class MenuTesty4 {
 	[Fact]
 	public void Pojedynek_nik_przeciwnika_naglowek_i_ostatnie_wyniki() {
 		using Sesja s = new Sesja();
