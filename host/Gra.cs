@@ -222,6 +222,9 @@ public class Gra {
 			if (c is SpringJoint s) opis += " maxDistance " + s.maxDistance.ToString("0.00");
 			if (c is AudioSource au) opis += " clip " + (au.clip ? au.clip.name : "-") + (au.isPlaying ? " playing" : "") + " pitch " + au.pitch.ToString("0.00") + " volume " + au.volume.ToString("0.00");
 			if (c is Renderer re) opis += (re.enabled ? "" : " hidden") + (re.material.mainTexture ? " texture " + re.material.mainTexture.name : "");
+			if (c is Renderer fale && fale.material.GetTextureOffset("_BumpMap") is Vector2 bump && (bump.x != 0 || bump.y != 0)) opis += " bump offset " + bump;
+			if (c is LineRenderer lr) opis += " points " + string.Join(" ", lr.punkty);
+			if (c is Camera) opis += " fog end " + RenderSettings.fogEndDistance.ToString("0.00");
 			if (c is Collider co) opis += (co.enabled ? "" : " off") + (co.isTrigger ? " trigger" : "");
 			if (c is Animation an) opis += " playing " + (an.gra ?? "-");
 			if (c is ParticleSystem ps) opis += ps.enableEmission ? " emitting" : " still";

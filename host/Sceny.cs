@@ -52,13 +52,15 @@ public static class Sceny {
 		if (Resources.Load("Przynety/Twister")) return;
 		foreach (var p in Przynety) {
 			GameObject g = Resources.Register("Przynety/" + p.nazwa, new GameObject(p.nazwa));
+			g.tag = "przyneta";
 			g.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
-			Dodaj<Przyneta>(g, c => { c.cena = p.cena; c.skutecznosc = p.skutecznosc; });
+			Dodaj<Przyneta>(g, c => { c.cena = p.cena; c.skutecznosc = p.skutecznosc; c.enabled = false; });
 			Dodaj<MeshRenderer>(g, c => c.material.mainTexture = Tex(p.nazwa));
 			Dodaj<BoxCollider>(g);
 		}
 		foreach (var r in Ryby) {
 			GameObject g = Resources.Register("Ryby/" + r.nazwa, new GameObject(r.nazwa));
+			g.tag = "ryba";
 			g.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 			Dodaj<Ryba>(g, c => { c.idRyby = r.id; c.nazwa = r.nazwa; c.minRozm = r.min; c.maxRozm = r.max; c.wagaMin = r.waga; });
 			Dodaj<MeshRenderer>(g, c => c.material.mainTexture = Tex(r.nazwa));
@@ -149,7 +151,6 @@ public static class Sceny {
 		Dodaj<GUIText>(g);
 		Glos(g, "kasa");
 		Dodaj<HSController>(g);
-		Dodaj<Gwiazdki>(g, c => c.gwiazdka = Tex("gwiazdka"));
 		Dodaj<Lowiska>(g, c => {
 			c.tlo = Tex("tloLowiska"); c.sakiewka = Tex("sakiewka"); c.cofnijTex = Tex("cofnij"); c.tapjoy = Tex("tapjoy");
 			c.strzalka = Tex("strzalka"); c.visa = Tex("visa");
@@ -168,6 +169,7 @@ public static class Sceny {
 				"Wyprawa na dorsze. Tylko z wpisowym 200 $FA" };
 			c.skin1 = Skora("skin1"); c.skin2 = Skora("skin2"); c.skin3 = Skora("skin3"); c.skin4 = Skora("skin4"); c.skin5 = Skora("skin5");
 		});
+		Dodaj<Gwiazdki>(g, c => c.gwiazdka = Tex("gwiazdka"));
 	}
 
 	static void Sklep() {
@@ -193,7 +195,8 @@ public static class Sceny {
 		Dodaj<Rigidbody>(agrafka);
 		GameObject plansza = Nowy("Plansza", 0, 1, 0);
 		Dodaj<MeshRenderer>(plansza);
-		Bryla("Dno", "dno", 0, 0, -8, 4, 0.2f, 4);
+		// Between the pads and in front of the hanging record, so a large fish doesn't cover it.
+		Bryla("Dno", "dno", 0, 0.8f, -13, 4, 0.2f, 4);
 		Joystick ruch = PadRuchu(), obrot = PadObrotu();
 		GameObject u = Nowy("Ustawianie");
 		Dodaj<GUIText>(u);
@@ -202,6 +205,7 @@ public static class Sceny {
 		Dodaj<Ustawianie>(u, c => {
 			c.help = Tex("pomoc"); c.agrafka = agrafka.transform; c.plane2 = plansza.transform;
 			c.moveTouchPad = ruch; c.rotateTouchPad = obrot; c.escT = Tex("esc");
+			c.rotationSpeed = new Vector2(90, 0.04f);
 			c.myPrzynety = new GameObject[10];
 			c.skin1 = Skora("skin1"); c.skin2 = Skora("skin2"); c.skinOK = Skora("skinOK");
 		});
@@ -252,6 +256,7 @@ public static class Sceny {
 		agrafka.tag = "agrafka";
 		agrafka.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 		Dodaj<BoxCollider>(agrafka);
+		Dodaj<MeshRenderer>(agrafka);
 		Dodaj<Rigidbody>(agrafka, c => c.mass = 0.01f);
 		Dodaj<SpringJoint>(agrafka, c => { c.connectedBody = szczytowka.rigidbody; c.maxDistance = 1; });
 		Dodaj<ParticleSystem>(agrafka);

@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 public class LowiskoTesty {
-	/// <summary>Level 2 with the 12 g Twister on the clip, as a player sets it up. It is the last
-	/// lure of the box, so its tension is the one the scripts read.</summary>
-	public static Przyneta Zalozona(Sesja s) {
+	/// <summary>Level 2 with a lure of the default box (the 12 g Twister, the third) on the clip,
+	/// as a player sets it up.</summary>
+	public static Przyneta Zalozona(Sesja s, string przycisk = "Twister 12g", int nr = 2) {
 		s.Gracz();
-		s.W("load 2", "wait 1", "tap Twister", "wait 1.2", "click Twister 12g", "click SIZE", "frame");
-		return Sesja.Skrypt<Sprzet>("Main Camera").myPrzynety[2].GetComponent<Przyneta>();
+		s.W("load 2", "wait 1", "tap Twister", "wait 1.2", "click " + przycisk, "click SIZE", "frame");
+		return Sesja.Skrypt<Sprzet>("Main Camera").myPrzynety[nr].GetComponent<Przyneta>();
 	}
 
 	/// <summary>The fish bites the lure: a sure catch rate, then the host's collisions until the
@@ -52,7 +52,8 @@ public class WedkaTesty {
 	[Fact]
 	public void Wedka_przechyl_rzut_zwijanie_hamulec_i_pasek_zylki() {
 		using Sesja s = new Sesja();
-		Przyneta p = LowiskoTesty.Zalozona(s);
+		// The first lure of the box: the others lie still, so its tension is the one the brake reads.
+		Przyneta p = LowiskoTesty.Zalozona(s, "Twister 7g", 0);
 		SpringJoint linka = GameObject.Find("Agrafka").GetComponent<SpringJoint>();
 		Quaternion przed = GameObject.Find("Wedzisko").transform.rotation;
 		s.W("tilt 0.5 0.5", "wait 0.5", "tilt 0 0");

@@ -151,6 +151,7 @@ public class MenuTesty {
 		Assert.Equal(3, s.Ekran.Count(w => w.obraz == "gwiazdka"));
 		s.W("load lowiska", "frame");
 		Assert.Equal(3, s.Ekran.Count(w => w.obraz == "gwiazdka"));
+		Assert.True(s.Ekran.FindIndex(w => w.obraz == "gwiazdka") > s.Ekran.FindIndex(w => w.obraz == "tloLowiska"));
 	}
 	[Fact]
 	public void Pojedynek_nik_przeciwnika_naglowek_i_ostatnie_wyniki() {

@@ -12,24 +12,30 @@ public class RekordyTesty {
 		Sesja.Wynik("Iga36", "4", 6);
 		PlayerPrefs.SetFloat("2", 4);
 		PlayerPrefs.SetFloat("4", 6);
+		Localization.myRyby = "1,Szczupak,75,Twister,0.1,POLAND Boszkowo";
 		s.W("load ryby", "wait 0.1");
-		Assert.True(s.Widac("RECORD fish: Perch 18 cm\nIsca: Storm Salmo Rover 0.05 g\nFisheries: POLAND rz.Odra"));
-		Assert.Equal("POLAND rz.Odra", GameObject.Find("Plansza").renderer.material.mainTexture.name);
+		Assert.True(s.Widac("RECORD fish: Pike 75 cm\nIsca: Twister 0.1 g\nFisheries: POLAND Boszkowo"));
+		Assert.Equal("POLAND Boszkowo", GameObject.Find("Plansza").renderer.material.mainTexture.name);
 		Assert.True(s.Widac("General Classification"));
 		Assert.Contains("10.00  Iga36", Sesja.Skrypt<HSController>("Ustawianie").formText);
 		Assert.True(s.Widac("\n10.00 Iga36"));
-		Ryba rekord = Sesja.Skrypt<Ryba>("Okon");
+		Ryba rekord = Sesja.Skrypt<Ryba>("Szczupak");
 		Assert.Same(GameObject.Find("Agrafka").rigidbody, rekord.hingeJoint.connectedBody);
+		s.W("tap Szczupak");
+		Assert.True(GameObject.Find("Ustawianie").audio.isPlaying);
+		Assert.Equal("Szczupak", rekord.animation.gra);
+		Assert.Equal(150 * Vector3.left, rekord.rigidbody.sily.Single());
 		Transform dno = GameObject.Find("Dno").transform;
 		s.W("tap Dno", "hold moveTouchPad 0 0.5", "hold rotateTouchPad 0.5 0.5", "wait 0.5");
 		Assert.NotEqual(Vector2.zero, dno.renderer.material.mainTextureOffset);
-		Assert.True(dno.eulerAngles.y > 0);
-		Assert.True(dno.localScale.x > 4);
+		Assert.InRange(dno.eulerAngles.y, 20, 25);
+		Assert.InRange(dno.localScale.x, 4.3f, 4.5f);
 	}
 
 	[Fact]
 	public void Zdjecie_i_zrzut_ze_sciezka_albo_brakiem_uprawnien_OK_do_menu() {
 		using (Sesja s = new Sesja()) {
+			Localization.myRyby = "1,Szczupak,75,Twister,0.1,POLAND Boszkowo";
 			s.W("load ryby", "tap Dno", "frame", "click esc", "wait 1.1");
 			string plik = Path.Combine(Application.persistentDataPath, WebCamera.nazwapliku);
 			Assert.True(File.Exists(plik));

@@ -217,7 +217,7 @@ namespace UnityEngine {
 				Component k;
 				if (c is MonoBehaviour) {
 					k = (Component)Activator.CreateInstance(c.GetType());
-					for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+					for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 						foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 							if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(k, f.GetValue(c));
 				} else {
