@@ -195,8 +195,8 @@ public static class Sceny {
 		Dodaj<Rigidbody>(agrafka);
 		GameObject plansza = Nowy("Plansza", 0, 1, 0);
 		Dodaj<MeshRenderer>(plansza);
-		// Between the pads and in front of the hanging record, so a large fish doesn't cover it.
-		Bryla("Dno", "dno", 0, 0.8f, -13, 4, 0.2f, 4);
+		// Above the pads on screen, so a pad touch doesn't pick it, and in front of the hanging record, so a large fish doesn't cover it.
+		Bryla("Dno", "dno", 0, 0.8f, -11, 4, 0.2f, 2);
 		Joystick ruch = PadRuchu(), obrot = PadObrotu();
 		GameObject u = Nowy("Ustawianie");
 		Dodaj<GUIText>(u);

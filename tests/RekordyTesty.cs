@@ -26,6 +26,10 @@ public class RekordyTesty {
 		Assert.Equal("Szczupak", rekord.animation.gra);
 		Assert.Equal(150 * Vector3.left, rekord.rigidbody.sily.Single());
 		Transform dno = GameObject.Find("Dno").transform;
+		s.W("hold moveTouchPad -0.99 0.99", "release moveTouchPad", "hold rotateTouchPad 0.99 -0.99", "wait 0.2", "release rotateTouchPad", "frame 2");
+		Assert.False(GameObject.Find("Ekran").audio.isPlaying);
+		Assert.Equal(Quaternion.identity, dno.rotation);
+		Assert.Equal(4, dno.localScale.x);
 		s.W("tap Dno", "hold moveTouchPad 0 0.5", "hold rotateTouchPad 0.5 0.5", "wait 0.5");
 		Assert.NotEqual(Vector2.zero, dno.renderer.material.mainTextureOffset);
 		Assert.InRange(dno.eulerAngles.y, 20, 25);
