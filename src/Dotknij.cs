@@ -134,7 +134,8 @@ public class Dotknij : MonoBehaviour
 								}
 							}
 					
-							if(hit.transform.tag == "ryba")
+							// A fish already shown is not counted again before it is released.
+							if(hit.transform.tag == "ryba" && System.String.IsNullOrEmpty(napis))
 							{
 							Ryba skrypt = hit.transform.GetComponent<Ryba>();
 							
@@ -292,12 +293,12 @@ public class Dotknij : MonoBehaviour
 							if(Localization.myRyby != null)
 							{
 							newArray = unpack(Localization.myRyby, ",");
-							if(myRozm > float.Parse((string)newArray[2]))
+							if(myRozm > float.Parse((string)newArray[2], System.Globalization.CultureInfo.InvariantCulture))
 							{
 							
 							// For example, a 45 cm fish with a 30 cm minimum stores "1.500" as the
 							// ratio.
-							Localization.myRyby = (myRozm/minRozm).ToString("0.000")+","+skrypt.nazwa+","+myRozm.ToString("0.0")+","+skrypt.przyneta.name+","+skrypt.przyneta.rigidbody.mass.ToString("0.00")+","+GetComponent<bolen>().lowisko;
+							Localization.myRyby = (myRozm/minRozm).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture)+","+skrypt.nazwa+","+myRozm.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)+","+skrypt.przyneta.name+","+skrypt.przyneta.rigidbody.mass.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)+","+GetComponent<bolen>().lowisko;
 							
 							Debug.Log(Localization.myRyby);
 							

@@ -13,10 +13,11 @@ public class HSController : MonoBehaviour {
 	}
 
 	public IEnumerator postScore(string table, string name, string columName, float score) {
-		string hash = Md5.Md5Sum(name + score + secretKey);
-		highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(name) + "&score=" + score + "&hash=" + hash
+		string wynik = score.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		string hash = Md5.Md5Sum(name + wynik + secretKey);
+		highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(name) + "&score=" + wynik + "&hash=" + hash
 			+ "&device=" + SystemInfo.deviceUniqueIdentifier + "&table=" + table + "&columName=" + columName;
-		WWW hs_post = new WWW(System.Uri.EscapeUriString(highscore_url));
+		WWW hs_post = new WWW(highscore_url);
 		yield return hs_post;
 		if (!string.IsNullOrEmpty(hs_post.error)) print("There was an error posting the high score: " + hs_post.error);
 	}

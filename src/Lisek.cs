@@ -184,7 +184,7 @@ public class Lisek : MonoBehaviour
 				animation["wacha"].speed = 1.0f;
 				animation["wacha"].time = (animation.clip.length/50)*30;
 				animation.Play("wacha");
-				audio.clip = SurpriseSound;
+				audio.clip = patrzyA;
 				audio.Play();
 				
 				StartCoroutine(WaitAndStopAnimation(animation.clip.length/50*10));
@@ -197,7 +197,7 @@ public class Lisek : MonoBehaviour
 				animation["wacha"].speed = 1.0f;
 				animation["wacha"].time = (animation.clip.length/50)*30;
 				animation.Play("wacha");
-				audio.clip = patrzyA;
+				audio.clip = SurpriseSound;
 				audio.Play();
 				
 				StartCoroutine(WaitAndStopAnimation(animation.clip.length/50*10));

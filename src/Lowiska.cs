@@ -235,9 +235,9 @@ public class Lowiska : MonoBehaviour {
 						
 						
 						// The first entry with a level above the current one means the current
-						// level sits between entries, so the previous index is used. If that
-						// happens at i == 0, i becomes -1 and the array reads below throw.
-						if(nrLowiska[i]>Menu.aktualnyLewel) i--;
+						// level sits between entries, so the previous index is used. A level
+						// below the first entry keeps the first one.
+						if(nrLowiska[i]>Menu.aktualnyLewel && i>0) i--;
 						
 						// The level number comes from Menu.aktualnyLewel, not nrLowiska[i], so the
 						// score key and LoadLevel target follow the player's level even when the

@@ -338,6 +338,8 @@ if (zapisanoF) {
      if (!String.IsNullOrEmpty(Localization.playerName))
      if (GUI.Button (new Rect(10, 30 + wysokoscPrzycisku *10,szerokoscPrzycisku, wysokoscPrzycisku),new GUIContent(Localization.Pojedynek, pojedynekT))) {
      Localization.pojedynek = true;
+     // The opponent prompt flashes again even when a name was typed in this menu.
+     migi = 0.3f;
      textura=null;
      text = null;
      }
@@ -600,6 +602,8 @@ public virtual void wKoszyku() {
 	wysokoscPrzycisku = animWysPrzycisku / 2 ;
 	szerokoscPrzycisku = animSzerPrzycisku / 2;
     
+    // The lures of an earlier rebuild go first, so a shorter list leaves no stale slots.
+    for (int i=0;i<myKoszyk.Length;i++) if (myKoszyk[i]) Destroy(myKoszyk[i]);
     if (Sprzet.mySprzet != null) {
     	
     newArray = unpack(Sprzet.mySprzet, ",");
@@ -612,7 +616,7 @@ public virtual void wKoszyku() {
     	GameObject pusta = (GameObject)Instantiate(Resources.Load("Przynety/" + newArray[i]));
     	pusta.name = (string)newArray[i] ;
     	i++;
-    	( pusta.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = float.Parse((string)newArray[i]);
+    	( pusta.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
      	// i has been incremented to the mass index here, so i/2 is the pair number: 1/2=0, 3/2=1,
      	// 5/2=2. myKoszyk must have at least as many slots as saved pairs.
      	myKoszyk[i/2] = pusta;

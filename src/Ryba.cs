@@ -285,7 +285,7 @@ public class Ryba : MonoBehaviour
 	Vector3 b = kierunek / odleglosc; // This is now the normalized direction.
 	if(Physics.Raycast(kamera.position, b, out hit, odleglosc, maskaL))
 	{
-		waterS = Instantiate(Resources.Load("Ryby/WaterS", typeof(GameObject)), hit.point, Quaternion.Euler(b)) as GameObject;
+		waterS = Instantiate(Resources.Load("Ryby/WaterS", typeof(GameObject)), hit.point, Quaternion.LookRotation(b)) as GameObject;
         	waterS.transform.position = hit.point;
 	}
 	}

@@ -590,7 +590,7 @@ public class Sklep : MonoBehaviour {
 				// The index is advanced inside the loop to read the weight, so each pass consumes
 				// one name/weight pair and i/2 is the basket slot of that pair.
 				i++;
-				(lol.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = float.Parse((string)newArray[i]);
+				(lol.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
 				// Fills basket slots in order; more saved pairs than myKoszyk.Length would index
 				// past the array.
 				myKoszyk[i/2] = lol;
@@ -627,7 +627,7 @@ public class Sklep : MonoBehaviour {
 		
 		// Rebuilds the string by appending to null, which C# treats as empty; an empty basket
 		// leaves mySprzet null.
-		for (int i=0; i<myKoszyk.Length; i++)	if(myKoszyk[i]) Sprzet.mySprzet = Sprzet.mySprzet+myKoszyk[i].name+","+(myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz.ToString()+",";	
+		for (int i=0; i<myKoszyk.Length; i++)	if(myKoszyk[i]) Sprzet.mySprzet = Sprzet.mySprzet+myKoszyk[i].name+","+(myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz.ToString(System.Globalization.CultureInfo.InvariantCulture)+",";	
 		
 		if ( Localization.Marka )
             PlayerPrefs.SetString("marka",  Localization.Marka.name);

@@ -93,7 +93,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 				UnityEngine.GameObject obj = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Przynety/" + this.newArray[a]));
 				obj.name = System.Convert.ToString(this.newArray[a]);
 				a += 1;
-				(((Przyneta) obj.GetComponent(typeof(Przyneta)))).masaPrzynetyWz = float.Parse(System.Convert.ToString(this.newArray[a]));
+				(((Przyneta) obj.GetComponent(typeof(Przyneta)))).masaPrzynetyWz = float.Parse(System.Convert.ToString(this.newArray[a]), System.Globalization.CultureInfo.InvariantCulture);
 				// After the increment, a is the odd mass index, so a / 2 is the pair number: 0 for
 				// indexes 0-1, 1 for 2-3. myPrzynety must hold at least as many slots as pairs.
 				this.myPrzynety[a / 2] = obj;
@@ -350,7 +350,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 		Sprzet.mySprzet = null;
 		for (int i = 0; i < this.myPrzynety.Length; i++) {
 			if (this.myPrzynety[i]) {
-				Sprzet.mySprzet = Sprzet.mySprzet + this.myPrzynety[i].name + "," + (((Przyneta)this.myPrzynety[i].GetComponent(typeof(Przyneta)))).masaPrzynetyWz.ToString() + ",";
+				Sprzet.mySprzet = Sprzet.mySprzet + this.myPrzynety[i].name + "," + (((Przyneta)this.myPrzynety[i].GetComponent(typeof(Przyneta)))).masaPrzynetyWz.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
 			}
 		}
 	}

@@ -167,7 +167,7 @@ public class Uchwyt : Localization {
         UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width, UnityEngine.Screen.height / 25), Localization.lowisko + " " + Localization.przyneta + " Lb" + Localization.HookValue.ToString("0.0") + " " + dystans.ToString("00") + "/" + Localization.zasieg.ToString("00") + "m");
         // Bar width is the share of range used: at range 50 and distance 25 it covers half the
         // screen. The blank label only gives the box its size.
-        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width / Localization.zasieg * dystans, UnityEngine.Screen.height / 25), "                                                                           ");
+        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, (float)UnityEngine.Screen.width / Localization.zasieg * dystans, UnityEngine.Screen.height / 25), "                                                                           ");
       }
       UnityEngine.Color temp_color = UnityEngine.GUI.color;
       temp_color.a = 0.5f;

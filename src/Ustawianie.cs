@@ -64,7 +64,7 @@ public class Ustawianie : MonoBehaviour {
 		} else if (Application.systemLanguage.ToString() == "Polish") {
  		} else { 
 			klasyfikacja = "General Classification"; sumaw = "General results";
-			text = "RECORD fish: "; przyn = "Isca: "; lowisko = "Fisheries: ";
+			text = "RECORD fish: "; przyn = "Bait: "; lowisko = "Fisheries: ";
 		} 
 		//Ustawienie wybranych (rekordowych) przynet z serwera
 		if (Sprzet.mySprzet != null) {
@@ -77,7 +77,7 @@ public class Ustawianie : MonoBehaviour {
 				GameObject de = rec; de.name = (string)newArray1[i];
 				i++;
 				Przyneta ter = (Przyneta)rec.GetComponent(typeof(Przyneta));
-				ter.masaPrzynetyWz = float.Parse((string)newArray1[i]);
+				ter.masaPrzynetyWz = float.Parse((string)newArray1[i], System.Globalization.CultureInfo.InvariantCulture);
 				// After the second increment i is odd, so i/2 gives the pair index. For example
 				// i=1 gives slot 0 and i=3 gives slot 1. The array must have at least as many
 				// slots as there are pairs.
@@ -142,10 +142,10 @@ public class Ustawianie : MonoBehaviour {
 					audio.Play();
 					Animation anim  = (Animation)hit.transform.GetComponentInChildren(typeof(Animation));
 					if (anim) {
-						// The clip is looked up under the record fish's name, so the fish prefab
+						// The clip is looked up under the tapped fish's name, so the fish prefab
 						// must have an animation with that exact name.
-						anim[myRekord.name].speed = 2;
-						anim.CrossFade(myRekord.name);
+						anim[hit.transform.name].speed = 2;
+						anim.CrossFade(hit.transform.name);
 					}
 					hit.transform.rigidbody.AddForce(150
 						*Vector3.left);
@@ -160,7 +160,7 @@ public class Ustawianie : MonoBehaviour {
 			// The texture offset follows the stick at a fifth of its movement, taken before
 			// Normalize changes the vector.
 			float offX = -movement.x/5; Vector2 off = wybor.renderer.material.mainTextureOffset; off.x = offX; wybor.renderer.material.mainTextureOffset = off;
-			float offY = -movement.y/5; off = wybor.renderer.material.mainTextureOffset; off.y = offY; wybor.renderer.material.mainTextureOffset = off;
+			float offY = -movement.z/5; off = wybor.renderer.material.mainTextureOffset; off.y = offY; wybor.renderer.material.mainTextureOffset = off;
 	        movement.Normalize();
 
 			Vector2 absJoyPos = new Vector2(Mathf.Abs(moveTouchPad.position.x), Mathf.Abs(moveTouchPad.position.y));
@@ -229,13 +229,13 @@ public class Ustawianie : MonoBehaviour {
 			} 
 			text += nre; i++;
 			Ryba pr = (Ryba)ret.GetComponent(typeof(Ryba));
-			pr.myRozm = float.Parse((string)newArray[i]);
+			pr.myRozm = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
 			// The unscaled size is saved before the resize below, because it is multiplied in
 			// place.
 			ret.GetComponent<Ryba>().skalaPdst = ret.transform.localScale;
 			// The fish is scaled to 0.75 of its stored size. For example, 40 cm scales every axis
 			// by 30.
-			float factor = float.Parse((string)newArray[i]);
+			float factor = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
 			float x = ret.transform.localScale.x * (factor * 0.75f);
 			Vector3 sc = ret.transform.localScale; float zx = sc.x = x; ret.transform.localScale = sc;
 			float y = ret.transform.localScale.y * (factor * 0.75f);
@@ -261,7 +261,7 @@ public class Ustawianie : MonoBehaviour {
 			text += przyn + newArray[i]; i++;
 			// This uses the same mass-to-scale rule as the server baits in Start, so 0.3 g also
 			// gives 12 times the size.
-			float factorX = (float.Parse((string)newArray[i])-0.1f) * 1 + 1.0f;
+			float factorX = (float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture)-0.1f) * 1 + 1.0f;
 			float sx = myPrzyneta.transform.localScale.x * (factorX * 10);
 			Vector3 scale = myPrzyneta.transform.localScale; float zx1 = scale.x = sx; myPrzyneta.transform.localScale = scale;
 			float sy = myPrzyneta.transform.localScale.y * (factorX * 10);
@@ -321,7 +321,7 @@ public class Ustawianie : MonoBehaviour {
 		GUI.skin = skin1;
 		GUI.Label(new Rect(Screen.width/7, Screen.height-2*Screen.width/16, 5*Screen.width/7, Screen.width/16), sumaw);
 		if (WebCamera.fotaw) {
-			string coors = Localization.zapisanoplik + "\n" + Application.persistentDataPath +"/ "+ WebCamera.nazwapliku;
+			string coors = Localization.zapisanoplik + "\n" + Application.persistentDataPath +"/"+ WebCamera.nazwapliku;
 			// Without permission, the saved-path text is replaced by the no-permission notice.
 			if (!Foo.zezwolenia) {
 				coors = Localization.brakuprawnien;

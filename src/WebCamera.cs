@@ -28,6 +28,8 @@ public class WebCamera : MonoBehaviour {
 			this.transform.localScale=new Vector3(-1f,1f,0.7f);
         	webCam = new WebCamTexture(WebCamTexture.devices[ij].name);
     	}
+		// With no camera at all, the default one is asked for.
+		if (webCam == null) webCam = new WebCamTexture();
     	webCam.Play();
 		this.transform.renderer.material.mainTexture = webCam;//kamera to tekstura materiaBloku
 	}
@@ -35,21 +37,21 @@ public class WebCamera : MonoBehaviour {
 	public virtual void Update() {
 		if (fota) StartCoroutine(Zdjecie());
 		if (esc) {
-			// flagaZrzut is set only by Zdjecie, so Escape saves a screenshot after a photo and
-			// otherwise returns to the menu.
+			// flagaZrzut is set by Zdjecie and cleared once the screenshot is saved, so Escape
+			// saves one screenshot after a photo and otherwise returns to the menu.
 			if (flagaZrzut) {
 				string filename=null;
-				// Adds to the counter until the name is free. Name is hour and second plus count,
-				// e.g. 10:xx:07 with count 3 gives "10073.png".
+				// Adds to the counter until the name is free. Name is date and time to the second
+				// plus count, e.g. 2026-12-14 10:05:07 with count 3 gives "202612141005073.png".
 				for (;;) {
         			screenshotCount ++;
-        			screenshotname=System.DateTime.Now.ToString("hhss");
+        			screenshotname=System.DateTime.Now.ToString("yyyyMMddHHmmss");
         			filename=screenshotname+screenshotCount+".png";
         			if (!System.IO.File.Exists(filename))
         			{break;}
 					}
 				audio.Play();
-				flagaZrzut=true;
+				flagaZrzut=false;
 				Application.CaptureScreenshot(filename);
 				esc=false;
 				nazwapliku=filename;

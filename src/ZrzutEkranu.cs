@@ -15,25 +15,28 @@ public class ZrzutEkranu : MonoBehaviour {
 	
 	public virtual void Start() {
 		devices = WebCamTexture.devices; // device 0 - przedni device 1 - tylni 
-    	// Always takes device 0, with no front-camera search.
-    	webCam = new WebCamTexture(WebCamTexture.devices[0].name);
+    	// Takes device 0, with no front-camera search; with no camera, the default one is asked for.
+    	webCam = devices.Length > 0 ? new WebCamTexture(devices[0].name) : new WebCamTexture();
 		this.transform.renderer.material.mainTexture = webCam;//kamera to tekstura materiaBloku
 	}
 	
 	public virtual void Update() {
 		if (Input.GetKeyDown("escape")) {
-			// The camera runs only for the capture and is stopped right after.
+			// The camera runs only for the capture, which happens at the end of this frame, and is
+			// stopped on the next one.
 			webCam.Play();
 			string filename=null;
        		screenshotCount ++;
-       		// The name is hour and second plus count, with no existence check, so a matching file
-       		// is overwritten.
-       		screenshotname=System.DateTime.Now.ToString("hhss");
+       		// The name is date and time to the second plus count.
+       		screenshotname=System.DateTime.Now.ToString("yyyyMMddHHmmss");
         	filename=screenshotname+screenshotCount+".png";
 			flagaZrzut=true;
 			Application.CaptureScreenshot(filename);
-			webCam.Stop();
        		}
+		else if (flagaZrzut) {
+			flagaZrzut=false;
+			webCam.Stop();
+		}
 
        		}
 }

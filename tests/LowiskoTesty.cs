@@ -132,6 +132,11 @@ public class WyladunekTesty {
 		Assert.Equal(13.25f, bolen.scores, 4);
 		Assert.True(bolen.zaliczone);
 		Assert.True(s.Zalogowano("server: addscore scores 2 Ala 13.25"));
+		// Tapping the fish again before the net counts nothing twice.
+		s.W("frame", "tap Bolen");
+		Assert.Equal(0.325f, Localization.waluta, 4);
+		Assert.Equal(13.25f, bolen.scores, 4);
+		Assert.Single(s.Log, l => l.StartsWith("server: addscore"));
 		s.W("wait 1.2", "click siatka", "wait 3.1");
 		Assert.True(Uchwyt.czekajSakwa);
 		Assert.False(boleń.hingeJoint);

@@ -81,6 +81,9 @@ public class MenuTesty {
 		Assert.True(s.Widac("Lb \t5.0"));
 		Assert.True(s.Widac("$ FA \t3.50"));
 		Assert.Equal(3, s.Ekran.Count(w => w.rodzaj == "DrawTexture" && w.obraz == "Twister"));
+		Sesja.Przecinek();
+		s.W("click BACK", "click SAVE", "frame");
+		Assert.Equal(0.07f, Sesja.Skrypt<Menu>("Menu").myKoszyk[0].GetComponent<Przyneta>().masaPrzynetyWz);
 	}
 
 	[Fact]

@@ -14,7 +14,7 @@ public class RekordyTesty {
 		PlayerPrefs.SetFloat("4", 6);
 		Localization.myRyby = "1,Szczupak,75,Twister,0.1,POLAND Boszkowo";
 		s.W("load ryby", "wait 0.1");
-		Assert.True(s.Widac("RECORD fish: Pike 75 cm\nIsca: Twister 0.1 g\nFisheries: POLAND Boszkowo"));
+		Assert.True(s.Widac("RECORD fish: Pike 75 cm\nBait: Twister 0.1 g\nFisheries: POLAND Boszkowo"));
 		Assert.Equal("POLAND Boszkowo", GameObject.Find("Plansza").renderer.material.mainTexture.name);
 		Assert.True(s.Widac("General Classification"));
 		Assert.Contains("10.00  Iga36", Sesja.Skrypt<HSController>("Ustawianie").formText);
@@ -34,6 +34,12 @@ public class RekordyTesty {
 		Assert.NotEqual(Vector2.zero, dno.renderer.material.mainTextureOffset);
 		Assert.InRange(dno.eulerAngles.y, 20, 25);
 		Assert.InRange(dno.localScale.x, 4.3f, 4.5f);
+		// Two records, on a phone with a decimal comma: the first one tapped plays its own clip.
+		Sesja.Przecinek();
+		Localization.myRyby = "1,Szczupak,75,Twister,0.1,POLAND Boszkowo,1,Bolen,60,Twister,0.1,POLAND rz.Odra";
+		s.W("load ryby", "wait 0.1", "move Bolen 3 2.5 -8", "tap Szczupak");
+		Assert.Equal("Szczupak", Sesja.Skrypt<Ryba>("Szczupak").animation.gra);
+		Assert.Equal(0.07f, Sesja.Skrypt<Ustawianie>("Ustawianie").myPrzynety[0].GetComponent<Przyneta>().masaPrzynetyWz);
 	}
 
 	[Fact]
@@ -43,7 +49,7 @@ public class RekordyTesty {
 			s.W("load ryby", "tap Dno", "frame", "click esc", "wait 1.1");
 			string plik = Path.Combine(Application.persistentDataPath, WebCamera.nazwapliku);
 			Assert.True(File.Exists(plik));
-			Assert.True(s.Widac("The picture was taken and saved to disk:\n" + Application.persistentDataPath + "/ " + WebCamera.nazwapliku));
+			Assert.True(s.Widac("The picture was taken and saved to disk:\n" + Application.persistentDataPath + "/" + WebCamera.nazwapliku));
 			s.W("click OK", "frame");
 			Assert.Equal("Menu", Application.loadedLevelName);
 			File.Delete(plik);
@@ -55,7 +61,15 @@ public class RekordyTesty {
 			File.Delete(Path.Combine(Application.persistentDataPath, WebCamera.nazwapliku));
 			s.W("key escape");
 			Assert.True(s.Zalogowano("screenshot "));
+			// The camera still runs as the frame ends, when the screenshot is taken.
+			WebCamTexture kamera = (WebCamTexture)GameObject.Find("Zrzut").renderer.material.mainTexture;
+			Assert.True(kamera.isPlaying);
+			s.W("frame");
+			Assert.False(kamera.isPlaying);
 			File.Delete(s.Log.Last(l => l.StartsWith("screenshot ")).Substring(11));
+			// The photo is saved once; the next escape goes back to the Menu.
+			s.W("click esc", "frame");
+			Assert.Equal("Menu", Application.loadedLevelName);
 		}
 	}
 
@@ -93,5 +107,8 @@ public class OnlineTesty {
 		hs.StartCoroutine(hs.getScores("scores", "best8", ""));
 		s.W("frame");
 		Assert.Equal("1. 12.50  Eda39\n", hs.formText);
+		Sesja.Przecinek();
+		Sesja.Wynik("Łukasz39", "9", 7.5f);
+		Assert.True(s.Zalogowano("server: addscore scores 9 Łukasz39 7.5"));
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +23,7 @@ public sealed class Sesja : IDisposable {
 
 	public Sesja(SystemLanguage jezyk = SystemLanguage.English, string prefs = null, bool start = true) {
 		Przywroc();
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Prefs = prefs ?? Path.GetTempFileName();
 		if (prefs == null) File.Delete(Prefs);
 		PlayerPrefs.plik = Prefs;
@@ -66,6 +68,14 @@ public sealed class Sesja : IDisposable {
 	public bool Widac(string tekst) { return Widget(tekst) != null; }
 	public bool Zalogowano(string poczatek) { return Log.Any(l => l.StartsWith(poczatek)); }
 	public static T Skrypt<T>(string obiekt) where T : Component { return GameObject.Find(obiekt).GetComponent<T>(); }
+
+	/// <summary>A phone whose language writes a decimal comma and a dot between thousands.</summary>
+	public static void Przecinek() {
+		CultureInfo k = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		k.NumberFormat.NumberDecimalSeparator = ",";
+		k.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = k;
+	}
 
 	/// <summary>A player who typed a name in the Menu.</summary>
 	public void Gracz(string imie = "Ala") { W("type " + imie, "wait 1", "click OK", "frame"); }

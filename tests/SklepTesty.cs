@@ -75,6 +75,7 @@ public class SklepTesty {
 	[Fact]
 	public void Zapis_koszyka_i_wyjscie() {
 		using Sesja s = new Sesja();
+		Sesja.Przecinek();
 		Localization.waluta = 7;
 		s.W("load sklep", "click kosz", "frame");
 		Assert.Equal("Twister,0.07,Twister,0.1,Twister,0.12,", PlayerPrefs.GetString("mySprzet"));

@@ -47,7 +47,11 @@ public class ZasadyTesty {
 	[Fact]
 	public void Tylko_wymiarowe_ryby_daja_FA_i_punkty_premia_raz_rekord_tylko_wiekszy() {
 		using Sesja s = new Sesja();
+		// The record and the box are kept with a decimal dot on any phone.
+		Sesja.Przecinek();
 		Przyneta p = LowiskoTesty.Zalozona(s);
+		Assert.Equal(0.12f, p.rigidbody.mass);
+		Assert.Equal("Twister,0.07,Twister,0.1,Twister,0.12,", Sprzet.mySprzet);
 		TimeTime.czekajInfo = false;
 		Wyladuj(s, p, "Bolen", 30, 1);
 		Assert.Equal(0, Localization.waluta);
