@@ -10,7 +10,7 @@ public class WebCamera : MonoBehaviour {
 	private bool flagaZrzut=false;
 	public static string screenshotname="screenshot";
 	public static AndroidJavaObject gh=null;
-	public static bool fotaw=false;//true jeÅli zdjÄcie zostaÅo wykonane
+	public static bool fotaw=false;//true jeśli zdjęcie zostało wykonane
 	public static string nazwapliku;
 	public static bool fota=false;
 	public static bool esc=false;
