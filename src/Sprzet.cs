@@ -243,7 +243,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, (UnityEngine.Screen.height / 10), (UnityEngine.Screen.width / 5), (UnityEngine.Screen.width / 5)), this.cofnijTex)) {
 					(((Przyneta)this.wybor.GetComponent(typeof(Przyneta)))).enabled = false;
 					this.Ustaw();
-					(((UnityEngine.HingeJoint)this.wybor.GetComponent(typeof(UnityEngine.HingeJoint))).hingeJoint).connectedBody = null;
+					this.wybor.hingeJoint.connectedBody = null;
 					this.wybor = null;
 				} else {
 					UnityEngine.GUI.skin = this.skinBolen;

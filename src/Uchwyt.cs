@@ -46,9 +46,9 @@ public class Uchwyt : Localization {
   public override void Start() {
     base.Start();
     UnityEngine.Screen.sleepTimeout = -1;
-    if (((bool)(UnityEngine.Object)Localization.Marka)) ((UnityEngine.Component)UnityEngine.GameObject.Find("Wedzisko2").transform).renderer.material.SetTexture("_MainTex", Localization.Marka);
-    skin1.horizontalSliderThumb.fixedHeight = ((float)(UnityEngine.Screen.width / 8));
-    skin1.horizontalSliderThumb.fixedWidth = ((float)(UnityEngine.Screen.width / 8));
+    if (Localization.Marka) UnityEngine.GameObject.Find("Wedzisko2").transform.renderer.material.SetTexture("_MainTex", Localization.Marka);
+    skin1.horizontalSliderThumb.fixedHeight = UnityEngine.Screen.width / 8;
+    skin1.horizontalSliderThumb.fixedWidth = UnityEngine.Screen.width / 8;
     if (UnityEngine.Screen.height > 800) {
       skin1.font = (UnityEngine.Font)UnityEngine.Resources.Load("Fonts/" + skin1.font.name, typeof(UnityEngine.Font));
       skin2.font = (UnityEngine.Font)UnityEngine.Resources.Load("Fonts/" + skin2.font.name, typeof(UnityEngine.Font));
@@ -66,7 +66,7 @@ public class Uchwyt : Localization {
   
   public virtual void OnEndGame() {
     moveTouchPad.Disable();
-    if (((bool)(UnityEngine.Object)rotateTouchPad)) rotateTouchPad.Disable();
+    if (rotateTouchPad) rotateTouchPad.Disable();
     this.enabled = false;
   }
   
@@ -99,7 +99,7 @@ public class Uchwyt : Localization {
         StartCoroutine(Czekaj());
         Lisek.Surprised = true;
       }
-      if (((bool)(UnityEngine.Object)agrafka)) {
+      if (agrafka) {
         UnityEngine.SpringJoint suw1 = (UnityEngine.SpringJoint)agrafka.GetComponent(typeof(UnityEngine.SpringJoint));
         dystans = suw1.maxDistance;
         // Under 1.5 the clip counts as reeled in: it becomes solid and rzut is set; farther out it
@@ -163,7 +163,7 @@ public class Uchwyt : Localization {
       UnityEngine.GUI.skin = skin3;
       if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width / 7, UnityEngine.Screen.width / 7), escT)) esc = true;
       UnityEngine.GUI.skin = skin1;
-      if (((bool)(UnityEngine.Object)agrafka)) {
+      if (agrafka) {
         UnityEngine.GUI.Box(new UnityEngine.Rect(0, 10, UnityEngine.Screen.width, UnityEngine.Screen.height / 25), Localization.lowisko + " " + Localization.przyneta + " Lb" + Localization.HookValue.ToString("0.0") + " " + dystans.ToString("00") + "/" + Localization.zasieg.ToString("00") + "m");
         // Bar width is the share of range used: at range 50 and distance 25 it covers half the
         // screen. The blank label only gives the box its size.

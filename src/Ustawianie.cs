@@ -245,7 +245,7 @@ public class Ustawianie : MonoBehaviour {
 			ret.transform.position = agrafka.transform.position;
 			//Physics i Sterowanie ruchem
 			ret.gameObject.AddComponent("Rigidbody");
-			((Rigidbody)ret.rigidbody).drag = 1.0f;			
+			ret.rigidbody.drag = 1.0f;			
 			((Ryba)ret.GetComponent(typeof(Ryba))).enabled = false;
 			// The fish swings on the hook about the Y axis. The anchor y is set to 0.
 			HingeJoint gt = (HingeJoint)ret.gameObject.AddComponent(typeof(HingeJoint));
@@ -270,7 +270,7 @@ public class Ustawianie : MonoBehaviour {
 			scale = myPrzyneta.transform.localScale; float zz1 = scale.z = sz; myPrzyneta.transform.localScale = scale;
 			myPrzyneta.transform.position = agrafka.transform.position;
 			myPrzyneta.gameObject.AddComponent("Rigidbody");
-			((Rigidbody)myPrzyneta.rigidbody).drag = 0.5f;
+			myPrzyneta.rigidbody.drag = 0.5f;
 			// The bait hangs from the fish, not from the hook. This means the fish must already
 			// have its rigidbody, added above.
 			HingeJoint gt2 = (HingeJoint)myPrzyneta.gameObject.AddComponent(typeof(HingeJoint));
@@ -285,7 +285,7 @@ public class Ustawianie : MonoBehaviour {
 			text += " " + newArray[i] + " g\n"; i++;
 			// Each record overwrites the ground texture, so the last record decides what is shown.
 			myLowisko = (Texture)Resources.Load("Lowiska/" + newArray[i]);
-			((Material)plane2.transform.renderer.material).mainTexture = myLowisko;
+			plane2.transform.renderer.material.mainTexture = myLowisko;
 			text += lowisko + newArray[i];
 		}
 	} }
@@ -339,7 +339,7 @@ public class Ustawianie : MonoBehaviour {
 	public void Ustaw() {
 		// Baits are stacked down from y 3.95 in steps of 0.5, for example slot 1 at 3.45. Empty
 		// slots are skipped but still keep their gap.
-		for (int i = 0; i < myPrzynety.Length; i++) { float nuia = i/2.0f; if (myPrzynety[i]) ((Transform)myPrzynety[i].transform.transform).position = new Vector3(-2.5f, 3.95f - nuia, -9); }
+		for (int i = 0; i < myPrzynety.Length; i++) { float nuia = i/2.0f; if (myPrzynety[i]) myPrzynety[i].transform.position = new Vector3(-2.5f, 3.95f - nuia, -9); }
 	}
 	public void Main() {
 	}

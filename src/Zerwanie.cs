@@ -56,7 +56,7 @@ private Texture tex;
 		textureColor.a = alpha;
 		GUI.color = textureColor;
 		//wskaznik wytrzymalosci
-		float h=1-((float)(Localization.HookValue-Localization.mocowanie)/Localization.HookValue);
+		float h=1-((Localization.HookValue-Localization.mocowanie)/Localization.HookValue);
 		if (h<=0.5f){//jeśli poniżej 50% jest podświetlony wskaźnik wytrzymałości
 		alpha = 1;
 		textureColor = GUI.color;
