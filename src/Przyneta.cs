@@ -81,20 +81,7 @@ public class Przyneta : MonoBehaviour
 						// Scale starts again from skalaWzor so repeated calls don't compound. s =
 						// m - 0.1 + 1, so m 0.1 keeps the size and m 0.3 gives 1.2×.
 						float s = ((m - 0.1f)*1f)+1;
-						float n = transform.localScale.x*s;
-						Vector3 skale = transform.localScale;
-	 					skale.x = n;
-	       		  		transform.localScale= skale;
-	       		  		
-	       		  		float n2 = transform.localScale.y*s;
-						Vector3 skale3 = transform.localScale;
-	 					skale3.y = n2;
-	       		  		transform.localScale= skale3;
-	       		  		
-	        			float n1 = transform.localScale.z*s;
-						Vector3 skale1 = transform.localScale;
-	 					skale1.z = n1;
-	       		  		transform.localScale= skale1;
+						transform.localScale *= s;
 	       		  		
 	       		  		// The collider turns solid only once the bait is attached, so fish can
 	       		  		// collide with it.

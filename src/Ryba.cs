@@ -162,20 +162,7 @@ public class Ryba : MonoBehaviour
 		gameObject.rigidbody.drag= 10+rigidbody.mass;
 		transform.localScale=skalaPdst;
 							// Each axis is scaled by myRozm/10 from skalaPdst, so 25 gives 2.5×.
-							float n = transform.localScale.x*(myRozm/10f);
-							Vector3 skale = transform.localScale;
-	 							skale.x = n;
-	       		  				transform.localScale= skale;
-	       		  		
-	       		  				float n2 = transform.localScale.y*(myRozm/10f);
-								Vector3 skale3 = transform.localScale;
-	 								skale3.y = n2;
-	       		  				transform.localScale= skale3;
-	       		  		
-	        					float n1 = transform.localScale.z*(myRozm/10f);
-								Vector3 skale1 = transform.localScale;
-	 								skale1.z = n1;
-	       		  				transform.localScale= skale1;
+							transform.localScale *= myRozm/10f;
 			}
 	}
 	

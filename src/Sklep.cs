@@ -158,8 +158,7 @@ public class Sklep : MonoBehaviour {
 	}
 	
 	public UnityScript.Lang.Array unpack(string str, string delimiter){
-		string [] a = Regex.Split(str,delimiter);
-		return new UnityScript.Lang.Array((System.Collections.IEnumerable) a);
+		return new UnityScript.Lang.Array((System.Collections.IEnumerable) Regex.Split(str,delimiter));
 	}
 
 	

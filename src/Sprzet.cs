@@ -97,26 +97,11 @@ public class Sprzet : UnityEngine.MonoBehaviour
 				// After the increment, a is the odd mass index, so a / 2 is the pair number: 0 for
 				// indexes 0-1, 1 for 2-3. myPrzynety must hold at least as many slots as pairs.
 				this.myPrzynety[a / 2] = obj;
-				UnityEngine.Vector3 tempVariable;
-				float m_y;
-				UnityEngine.Vector3 tempVariable2;
-				float m_z;
 				// Scale factor is mass - 0.1 + 1. For example, 0.05 gives 0.95 and 0.1 gives 1.0,
 				// so every axis is scaled by the same factor.
 				var skala = (((Przyneta) this.myPrzynety[a / 2].GetComponent(typeof(Przyneta)))).masaPrzynetyWz - 0.1f;
 				skala = (skala * 1) + 1;
-				var m_x = this.myPrzynety[a / 2].transform.localScale.x * skala;
-				tempVariable = this.myPrzynety[a / 2].transform.localScale;
-				tempVariable.x = m_x;
-				this.myPrzynety[a / 2].transform.localScale = tempVariable;
-				m_y = this.myPrzynety[a / 2].transform.localScale.y * skala;
-				tempVariable2 = this.myPrzynety[a / 2].transform.localScale;
-				tempVariable2.y = m_y;
-				this.myPrzynety[a / 2].transform.localScale = tempVariable2;
-				m_z = this.myPrzynety[a / 2].transform.localScale.z * skala;
-				var tempVariable3 = this.myPrzynety[a / 2].transform.localScale;
-				tempVariable3.z = m_z;
-				this.myPrzynety[a / 2].transform.localScale = tempVariable3;
+				this.myPrzynety[a / 2].transform.localScale *= skala;
 			}
 			// Cleared so a reload without a fresh save goes to the shop rather than rebuilding the
 			// same lures twice. Ustaw then writes it back through Zapisz.
@@ -145,8 +130,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 	/// Regex.Split treats the delimiter as a pattern. A comma matches literally.
 	/// </summary>
 	public virtual UnityScript.Lang.Array unpack ( string str ,  string delimiter  ){
-		var TheArray = new UnityScript.Lang.Array(System.Text.RegularExpressions.Regex.Split(str, delimiter));
-		return TheArray;
+		return new UnityScript.Lang.Array(System.Text.RegularExpressions.Regex.Split(str, delimiter));
 	}
 
 	public virtual void  Update (){

@@ -74,10 +74,9 @@ public class Ustawianie : MonoBehaviour {
 			// text ends with a comma.
 			for (int i = 0; i < newArray1.length -1; i++) {
 				GameObject rec = (GameObject)Instantiate (Resources.Load("Przynety/" + newArray1[i]));
-				GameObject de = rec; de.name = (string)newArray1[i];
+				rec.name = (string)newArray1[i];
 				i++;
-				Przyneta ter = (Przyneta)rec.GetComponent(typeof(Przyneta));
-				ter.masaPrzynetyWz = float.Parse((string)newArray1[i], System.Globalization.CultureInfo.InvariantCulture);
+				((Przyneta)rec.GetComponent(typeof(Przyneta))).masaPrzynetyWz = float.Parse((string)newArray1[i], System.Globalization.CultureInfo.InvariantCulture);
 				// After the second increment i is odd, so i/2 gives the pair index. For example
 				// i=1 gives slot 0 and i=3 gives slot 1. The array must have at least as many
 				// slots as there are pairs.
@@ -86,12 +85,7 @@ public class Ustawianie : MonoBehaviour {
 				// it by 10. For example, mass 0.3 gives factorX 1.2, which makes the bait 12 times
 				// larger.
 				float factorX = (((Przyneta)myPrzynety[i/2].GetComponent(typeof(Przyneta))).masaPrzynetyWz-0.1f) * 1 + 1.0f;
-				float sx = myPrzynety[i/2].transform.localScale.x * (factorX * 10);
-				Vector3 scale = myPrzynety[i/2].transform.localScale; float zx = scale.x = sx; myPrzynety[i/2].transform.localScale = scale;
-				float sy = myPrzynety[i/2].transform.localScale.y * (factorX * 10);
-				scale = myPrzynety[i/2].transform.localScale; float zy = scale.y = sy; myPrzynety[i/2].transform.localScale = scale;
-				float sz = myPrzynety[i/2].transform.localScale.z * (factorX * 10);
-				scale = myPrzynety[i/2].transform.localScale; float zz = scale.z = sz; myPrzynety[i/2].transform.localScale = scale;
+				myPrzynety[i/2].transform.localScale *= factorX * 10;
 			}
 			//pozycja przynet
 			Ustaw ();
@@ -159,8 +153,8 @@ public class Ustawianie : MonoBehaviour {
 	        movement = wybor.transform.TransformDirection(new Vector3(moveTouchPad.position.x, 0, moveTouchPad.position.y));
 			// The texture offset follows the stick at a fifth of its movement, taken before
 			// Normalize changes the vector.
-			float offX = -movement.x/5; Vector2 off = wybor.renderer.material.mainTextureOffset; off.x = offX; wybor.renderer.material.mainTextureOffset = off;
-			float offY = -movement.z/5; off = wybor.renderer.material.mainTextureOffset; off.y = offY; wybor.renderer.material.mainTextureOffset = off;
+			Vector2 off = wybor.renderer.material.mainTextureOffset; off.x = -movement.x/5; wybor.renderer.material.mainTextureOffset = off;
+			off = wybor.renderer.material.mainTextureOffset; off.y = -movement.z/5; wybor.renderer.material.mainTextureOffset = off;
 	        movement.Normalize();
 
 			Vector2 absJoyPos = new Vector2(Mathf.Abs(moveTouchPad.position.x), Mathf.Abs(moveTouchPad.position.y));
@@ -185,9 +179,9 @@ public class Ustawianie : MonoBehaviour {
 		wybor.transform.Rotate(0, camRotation.x, 0);
 //Zmiana wymiaru powłoki, która jest przypisana do GameObject z hinge trzymającym rybę. Renderowana i tak jest ryba; jej wymiary wbudowane są w renderer (material -> scale). 
 		float x = wybor.transform.localScale.x * (1 + camRotation.y * 10);
-		Vector3 sc = wybor.transform.localScale; float zx = sc.x = x; wybor.transform.localScale = sc;
+		Vector3 sc = wybor.transform.localScale; sc.x = x; wybor.transform.localScale = sc;
 		float z = wybor.transform.localScale.z * (1 + camRotation.y * 10);
-		sc = wybor.transform.localScale; float zz = sc.z = z; wybor.transform.localScale = sc;
+		sc = wybor.transform.localScale; sc.z = z; wybor.transform.localScale = sc;
 		}
 	}
 	public void wSiatce() { if (Localization.myRyby != null) {			//Ryby z serwera
@@ -198,8 +192,8 @@ public class Ustawianie : MonoBehaviour {
 		for (int i = 0; i < newArray.length -1; i++) {
 			i++;
 			myRekord = (GameObject)Instantiate(Resources.Load("Ryby/" + newArray[i]));
-			GameObject ret = myRekord; ret.name = (string)newArray[i];
-			string nre = ret.name;
+			myRekord.name = (string)newArray[i];
+			string nre = myRekord.name;
 			if (Application.systemLanguage.ToString() == "Russian") {
 				// Only these stored fish names are translated. Any other name is shown as stored.
 				if (nre == "Okon") nre = "Oкунь"; if (nre == "Bolen") nre = "Жерех"; if (nre == "Sandacz") nre = "Судак";
@@ -228,46 +222,34 @@ public class Ustawianie : MonoBehaviour {
 				if (nre == "Sum") nre = "Catfish"; if (nre == "Szczupak") nre = "Pike"; if (nre == "Dorsz") nre = "Cod";
 			} 
 			text += nre; i++;
-			Ryba pr = (Ryba)ret.GetComponent(typeof(Ryba));
-			pr.myRozm = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
+			((Ryba)myRekord.GetComponent(typeof(Ryba))).myRozm = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
 			// The unscaled size is saved before the resize below, because it is multiplied in
 			// place.
-			ret.GetComponent<Ryba>().skalaPdst = ret.transform.localScale;
+			myRekord.GetComponent<Ryba>().skalaPdst = myRekord.transform.localScale;
 			// The fish is scaled to 0.75 of its stored size. For example, 40 cm scales every axis
 			// by 30.
 			float factor = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
-			float x = ret.transform.localScale.x * (factor * 0.75f);
-			Vector3 sc = ret.transform.localScale; float zx = sc.x = x; ret.transform.localScale = sc;
-			float y = ret.transform.localScale.y * (factor * 0.75f);
-			sc =  ret.transform.localScale; float zy = sc.y = y; ret.transform.localScale = sc; 
-			float z = ret.transform.localScale.z * (factor * 0.75f);
-			sc =  ret.transform.localScale; float zz = sc.z = z; ret.transform.localScale = sc;
-			ret.transform.position = agrafka.transform.position;
+			myRekord.transform.localScale *= factor * 0.75f;
+			myRekord.transform.position = agrafka.transform.position;
 			//Physics i Sterowanie ruchem
-			ret.gameObject.AddComponent("Rigidbody");
-			ret.rigidbody.drag = 1.0f;			
-			((Ryba)ret.GetComponent(typeof(Ryba))).enabled = false;
+			myRekord.gameObject.AddComponent("Rigidbody");
+			myRekord.rigidbody.drag = 1.0f;			
+			((Ryba)myRekord.GetComponent(typeof(Ryba))).enabled = false;
 			// The fish swings on the hook about the Y axis. The anchor y is set to 0.
-			HingeJoint gt = (HingeJoint)ret.gameObject.AddComponent(typeof(HingeJoint));
+			HingeJoint gt = (HingeJoint)myRekord.gameObject.AddComponent(typeof(HingeJoint));
 			gt.connectedBody = agrafka.rigidbody; 
-			float zewyg = 0;
-			Vector3 bb = gt.anchor; float ztrzone = bb.y = zewyg; gt.anchor = bb;
-			zewyg = 0; sc = gt.axis; zz = sc.z = zewyg; gt.axis= sc;
-			zewyg = 1; sc = gt.axis; zx = sc.y = zewyg; gt.axis = sc;
-			zewyg = 0; sc = gt.axis; zy = sc.x = zewyg; gt.axis= sc;
+			Vector3 bb = gt.anchor; bb.y = 0; gt.anchor = bb;
+			Vector3 os = gt.axis; os.z = 0; gt.axis= os;
+			os = gt.axis; os.y = 1; gt.axis = os;
+			os = gt.axis; os.x = 0; gt.axis= os;
 			text += " " + newArray[i] + " cm\n"; i++;
 			myPrzyneta = (GameObject)Instantiate (Resources.Load("Przynety/" + newArray[i]));
-			GameObject rer = myPrzyneta; rer.name = (string)newArray[i];
+			myPrzyneta.name = (string)newArray[i];
 			text += przyn + newArray[i]; i++;
 			// This uses the same mass-to-scale rule as the server baits in Start, so 0.3 g also
 			// gives 12 times the size.
 			float factorX = (float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture)-0.1f) * 1 + 1.0f;
-			float sx = myPrzyneta.transform.localScale.x * (factorX * 10);
-			Vector3 scale = myPrzyneta.transform.localScale; float zx1 = scale.x = sx; myPrzyneta.transform.localScale = scale;
-			float sy = myPrzyneta.transform.localScale.y * (factorX * 10);
-			scale = myPrzyneta.transform.localScale; float zy1 = scale.y = sy; myPrzyneta.transform.localScale = scale;
-			float sz = myPrzyneta.transform.localScale.z * (factorX * 10);
-			scale = myPrzyneta.transform.localScale; float zz1 = scale.z = sz; myPrzyneta.transform.localScale = scale;
+			myPrzyneta.transform.localScale *= factorX * 10;
 			myPrzyneta.transform.position = agrafka.transform.position;
 			myPrzyneta.gameObject.AddComponent("Rigidbody");
 			myPrzyneta.rigidbody.drag = 0.5f;
@@ -275,13 +257,12 @@ public class Ustawianie : MonoBehaviour {
 			// have its rigidbody, added above.
 			HingeJoint gt2 = (HingeJoint)myPrzyneta.gameObject.AddComponent(typeof(HingeJoint));
 			gt2.connectedBody = myRekord.rigidbody;
-			float zewyg1 = 0;
-			Vector3 bb1 = gt2.anchor; float ztrzone1 = bb1.y = zewyg1; gt2.anchor = bb1;
+			Vector3 bb1 = gt2.anchor; bb1.y = 0; gt2.anchor = bb1;
 			// The axis ends up as (0,1,1), which tilts the bait's swing away from the fish's pure
 			// Y axis.
-			zewyg1 = 1; scale = gt2.axis; zz1 = scale.z = zewyg1; gt2.axis= scale;
-			zewyg1 = 1; scale = gt2.axis; zx1 = scale.y = zewyg1; gt2.axis = scale;
-			zewyg1 = 0; scale = gt2.axis; zy1 = scale.x = zewyg1; gt2.axis= scale;
+			os = gt2.axis; os.z = 1; gt2.axis= os;
+			os = gt2.axis; os.y = 1; gt2.axis = os;
+			os = gt2.axis; os.x = 0; gt2.axis= os;
 			text += " " + newArray[i] + " g\n"; i++;
 			// Each record overwrites the ground texture, so the last record decides what is shown.
 			myLowisko = (Texture)Resources.Load("Lowiska/" + newArray[i]);
@@ -313,9 +294,9 @@ public class Ustawianie : MonoBehaviour {
 		GUI.skin = skin2;
 		// The brand image is drawn at 0.6 alpha. Alpha is set back to 1 right after so later
 		// labels are not faded.
-		float nowx = 0.6f; Color re = GUI.color; re.a = nowx; GUI.color = re;
+		Color re = GUI.color; re.a = 0.6f; GUI.color = re;
 		if (Localization.Marka) GUI.DrawTexture(new Rect(8*Screen.width/14, Screen.height/3 + Screen.height/24, Screen.width/3, Screen.height/24), Localization.Marka);
-		var temp = 1; Color nowa = GUI.color; nowa.a = temp; GUI.color = nowa;
+		Color nowa = GUI.color; nowa.a = 1; GUI.color = nowa;
 		GUI.Label(new Rect(Screen.width/7, Screen.height-2*Screen.width/16, 5*Screen.width/7, 2*Screen.width/16), 
 			"\n"+suma.ToString("0.00") + " " + Localization.playerName);
 		GUI.skin = skin1;
@@ -339,7 +320,7 @@ public class Ustawianie : MonoBehaviour {
 	public void Ustaw() {
 		// Baits are stacked down from y 3.95 in steps of 0.5, for example slot 1 at 3.45. Empty
 		// slots are skipped but still keep their gap.
-		for (int i = 0; i < myPrzynety.Length; i++) { float nuia = i/2.0f; if (myPrzynety[i]) myPrzynety[i].transform.position = new Vector3(-2.5f, 3.95f - nuia, -9); }
+		for (int i = 0; i < myPrzynety.Length; i++) { if (myPrzynety[i]) myPrzynety[i].transform.position = new Vector3(-2.5f, 3.95f - i/2.0f, -9); }
 	}
 	public void Main() {
 	}
