@@ -225,10 +225,10 @@ public class Baltyk : MonoBehaviour
 				Vector3 pos = new Vector3(Random.Range(-0.5f, 1.5f), dno.position.y+0.6f,Random.Range(4.5f, 3f));
 				GameObject ryby = (GameObject)Instantiate(ryba, pos, Quaternion.identity);
 				
-				int nazwa = ryby.name.IndexOf("(");
+				int nr = ryby.name.IndexOf("(");
 		    	// Removes the "(Clone)" suffix that Instantiate appends, so names match the
 		    	// species keys compared elsewhere.
-		    	ryby.name = ryby.name.Substring(0, nazwa);
+		    	ryby.name = ryby.name.Substring(0, nr);
 		    }
 	}
 	

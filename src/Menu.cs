@@ -582,9 +582,9 @@ public virtual void Wyswietl() {
 		}
 	 // The first half of myKoszyk is drawn in the left column and the second half in the right
 	 // column. The width grows by mass*100, so a mass of 0.1 adds 10 px.
-	 Rect najwazniejszaMacierz = new Rect(10+Screen.width/2-offsetX, wysokoscPrzycisku + j * (Screen.height-Screen.width/2)/(myPrzynety.Length+1)/2, Screen.width/2/3 + (myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz *100, Screen.width/2/(myPrzynety.Length+1));
+	 Rect recPrzynety = new Rect(10+Screen.width/2-offsetX, wysokoscPrzycisku + j * (Screen.height-Screen.width/2)/(myPrzynety.Length+1)/2, Screen.width/2/3 + (myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz *100, Screen.width/2/(myPrzynety.Length+1));
 	 var strip = myKoszyk[ i ].renderer.material.GetTexture( "_MainTex" );
-     GUI.DrawTexture(najwazniejszaMacierz, strip);
+     GUI.DrawTexture(recPrzynety, strip);
      }
 
      }

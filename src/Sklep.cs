@@ -193,15 +193,15 @@ public class Sklep : MonoBehaviour {
 					if (zoomp>1) zoomp-= 0.01f;
 				for (int i=0; i<myKoszyk.Length; i++)	if(myKoszyk[i]){
 						int nr;
-						int y;
+						int offsetX;
 						// First half of the basket is drawn in the right column, second half in
 						// the column to its left.
 						if(i < myKoszyk.Length/2){
 							nr = i;
-							y = Screen.width/2;
+							offsetX = Screen.width/2;
 						}else{
 							nr = i-myKoszyk.Length/2;
-							y = Screen.width/2/2;
+							offsetX = Screen.width/2/2;
 						}
 						// The last drawn item keeps the pop-in zoom; all earlier ones are drawn at
 						// normal size.
@@ -209,7 +209,7 @@ public class Sklep : MonoBehaviour {
 						if(i<ostatniaprzyneta)zom=1;else zom=zoomp;
 		
 		
-						Rect rec = new Rect(Screen.width-y, Screen.height-(Screen.width/2) + (nr*(Screen.height-(Screen.width/2))/(myPrzynety.Length+1)/2), (Screen.width/2/3 + (myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz*100)*zom, (zom*Screen.width/2/(myPrzynety.Length+1)));
+						Rect rec = new Rect(Screen.width-offsetX, Screen.height-(Screen.width/2) + (nr*(Screen.height-(Screen.width/2))/(myPrzynety.Length+1)/2), (Screen.width/2/3 + (myKoszyk[i].GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz*100)*zom, (zom*Screen.width/2/(myPrzynety.Length+1)));
 						Texture wyswietl = myKoszyk[i].renderer.material.GetTexture("_MainTex");
 						GUI.DrawTexture(rec, wyswietl); 
 					}else{ostatniaprzyneta = i-1;break;}
@@ -245,8 +245,8 @@ public class Sklep : MonoBehaviour {
 							
 							Rect rec = new Rect(0, i*dol/(myPrzynety.Length+1), open/3, Screen.height/(myPrzynety.Length+1));					
 							Texture wyswietl = myPrzynety[i].renderer.material.GetTexture("_MainTex");	
-							int ac = (myPrzynety[i].GetComponent(typeof(Przyneta)) as Przyneta).cena;
-							Rect rec2 = new Rect(open/3 - ac, i*dol/(myPrzynety.Length+1), open/8 + ac,  open/8 + ac);
+							int cenaPrzynety = (myPrzynety[i].GetComponent(typeof(Przyneta)) as Przyneta).cena;
+							Rect rec2 = new Rect(open/3 - cenaPrzynety, i*dol/(myPrzynety.Length+1), open/8 + cenaPrzynety,  open/8 + cenaPrzynety);
 							
 							if (GUI.Button(rec, new GUIContent(myPrzynety[i].name,  wyswietl))){
 									
@@ -260,7 +260,7 @@ public class Sklep : MonoBehaviour {
 									cena =  (wybor.GetComponent(typeof(Przyneta)) as Przyneta).cena;
 									break;
 									}
-							GUI.Label(rec2, ac.ToString("0"));
+							GUI.Label(rec2, cenaPrzynety.ToString("0"));
 							
 							}
 					if (GUI.Button(new Rect(Screen.width/2, (Screen.height/2)-(Screen.width/4), Screen.width/2, Screen.width/3), new GUIContent(ulepszenie,  marki))){
@@ -323,10 +323,10 @@ public class Sklep : MonoBehaviour {
 						// and twice as long.
 						masa = GUI.HorizontalSlider(new Rect(Screen.width/5, (Screen.height/2)-(2*Screen.height/35), 3*Screen.width/5, Screen.height/35), masa, 0.05f, 0.18f); 
 						
-						string tym = (masa*100).ToString("0")+"g "+(rozmiar*10).ToString("0.0")+"cm ";
-						if (wybor.name == "Pilker") tym = (masa*1000).ToString("0")+"g "+(rozmiar*20).ToString("0.0")+"cm ";
+						string wymiary = (masa*100).ToString("0")+"g "+(rozmiar*10).ToString("0.0")+"cm ";
+						if (wybor.name == "Pilker") wymiary = (masa*1000).ToString("0")+"g "+(rozmiar*20).ToString("0.0")+"cm ";
 						
-						if (GUI.Button(new Rect(Screen.width/5, Screen.height/2-(1.5f*Screen.width/5)-(3*Screen.height/35), (3*Screen.width/5)*rozmiar, (1.5f*Screen.width/5)*rozmiar), new GUIContent(tym,  wyswietl))){
+						if (GUI.Button(new Rect(Screen.width/5, Screen.height/2-(1.5f*Screen.width/5)-(3*Screen.height/35), (3*Screen.width/5)*rozmiar, (1.5f*Screen.width/5)*rozmiar), new GUIContent(wymiary,  wyswietl))){
 							(wybor.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = masa;
 							Dokup(wybor);
 							wybor = null;
@@ -349,26 +349,26 @@ public class Sklep : MonoBehaviour {
 						// Upgrade cost is 20 per unit above the current line strength, e.g. from
 						// 4.0 to 6.5 costs 50. It is computed from the previous frame's value,
 						// before the slider updates masa.
-						float tes = (masa-Localization.HookValue)*20;
+						float koszt = (masa-Localization.HookValue)*20;
 						masa = GUI.HorizontalSlider(new Rect(Screen.width/5, (Screen.height/2)-(2*Screen.height/35), 3*Screen.width/5, Screen.height/35), masa, Localization.HookValue, 12.0f); 
 						
 						// When the wallet cannot cover the cost, the slider is pulled back to the
 						// strongest line the player can afford.
-						if (Localization.waluta < tes) {
-												tes = Localization.waluta;
-												masa = ((tes/20)+Localization.HookValue);
+						if (Localization.waluta < koszt) {
+												koszt = Localization.waluta;
+												masa = ((koszt/20)+Localization.HookValue);
 											}
 						
 						if (GUI.Button(new Rect(Screen.width/5, (Screen.height/2)-(1.5f*Screen.width/5)-(3*Screen.height/35),(2*Screen.width/5-((Localization.HookValue/2)-masa)*Screen.width/50), ((Screen.width/5-(((Localization.HookValue/2)-masa))*Screen.width/70))), new GUIContent("Lb "+masa.ToString("0.0"),  texZestaw))){
-								if (!(Localization.waluta < tes)){	
-									Localization.waluta-=tes; 
+								if (!(Localization.waluta < koszt)){	
+									Localization.waluta-=koszt; 
 									Localization.HookValue = masa;
 									audio.clip = kasa;
 									audio.Play();
 									wybor = null;
 								}
 							}
-						GUI.Label(new Rect(0, (Screen.height/2)-(1.5f*Screen.width/5)-(3*Screen.height/35), (Screen.width/8+tes),(Screen.width/8+tes)), tes.ToString("0.00"));
+						GUI.Label(new Rect(0, (Screen.height/2)-(1.5f*Screen.width/5)-(3*Screen.height/35), (Screen.width/8+koszt),(Screen.width/8+koszt)), koszt.ToString("0.00"));
 					}
 	
 			
@@ -515,23 +515,23 @@ public class Sklep : MonoBehaviour {
 							
 							Rect rec = new Rect(0, i*dol/(Marki.Length+1), open/3, Screen.height/(Marki.Length+1));					
 							// Brand price rises by 12 per row: 84, 96, 108 and so on.
-							int ac = 84+(i*12);
+							int cenaMarki = 84+(i*12);
 							Rect rec2 = new Rect(open/3 - i*4, i*dol/(Marki.Length+1), open/8 + i*4,  open/8+i*4);
 							
 							if (GUI.Button(rec, new GUIContent(Marki[i].name,  Marki[i]))){
-									if (!(Localization.waluta < ac)){
-										Localization.waluta-=ac; 
+									if (!(Localization.waluta < cenaMarki)){
+										Localization.waluta-=cenaMarki; 
 										Localization.Marka =  Marki[i];
 										// cena keeps the brand price here, and the lure list
 										// overwrites it when a lure is picked.
-										cena = ac;
+										cena = cenaMarki;
 										audio.clip = kasa;
 										audio.Play();
 										zoom = 3;
 									}
 									break;
 									}
-							GUI.Label(rec2, ac.ToString("0"));
+							GUI.Label(rec2, cenaMarki.ToString("0"));
 							
 							}
 					Rect b = new Rect(Screen.width/2, (Screen.height/2)-(Screen.width/4), Screen.width/2, Screen.width/3);
@@ -584,15 +584,15 @@ public class Sklep : MonoBehaviour {
 			// yields an empty last element; stopping at length-1 skips it. Example: "Pilker,0.12,"
 			// gives ["Pilker","0.12",""].
 			for (int i=0; i<newArray.length-1; i++) {
-				GameObject lol = (GameObject) Instantiate(Resources.Load("Przynety/"+newArray[i]));
-				lol.name = (string) newArray[i];
+				GameObject przyneta = (GameObject) Instantiate(Resources.Load("Przynety/"+newArray[i]));
+				przyneta.name = (string) newArray[i];
 				// The index is advanced inside the loop to read the weight, so each pass consumes
 				// one name/weight pair and i/2 is the basket slot of that pair.
 				i++;
-				(lol.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
+				(przyneta.GetComponent(typeof(Przyneta)) as Przyneta).masaPrzynetyWz = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
 				// Fills basket slots in order; more saved pairs than myKoszyk.Length would index
 				// past the array.
-				myKoszyk[i/2] = lol;
+				myKoszyk[i/2] = przyneta;
 			}
 			
 		}

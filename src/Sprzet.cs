@@ -147,13 +147,13 @@ public class Sprzet : UnityEngine.MonoBehaviour
 			
 			if (string.IsNullOrEmpty((((HSController)Stoper.GetComponent(typeof(HSController)))).formText) == false) {
 				UnityEngine.GUI.skin = this.skin2;
-				string licznik = null;
+				string naglowek = null;
 				if (string.IsNullOrEmpty(Localization.playerName) == false) {
-					licznik = this.sklasyfikowany;
+					naglowek = this.sklasyfikowany;
 				} else {
-					licznik = this.lider;
+					naglowek = this.lider;
 				}
-				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 7, 5, ((5 * UnityEngine.Screen.width) / 7), UnityEngine.Screen.width / 16), licznik);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 7, 5, ((5 * UnityEngine.Screen.width) / 7), UnityEngine.Screen.width / 16), naglowek);
 				UnityEngine.GUI.skin = this.skin3;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 7, 5, ((5 * UnityEngine.Screen.width) / 7), (wysLabela * UnityEngine.Screen.width) / 16), (((HSController)Stoper.GetComponent(typeof(HSController)))).formText);
 				UnityEngine.GUI.skin = this.skin1;
@@ -176,13 +176,13 @@ public class Sprzet : UnityEngine.MonoBehaviour
 					Uchwyt.flagaGUI = true;
 				}
 				
-				bool jestem = true;
+				bool brakPrzynet = true;
 				// Lures are laid out in two columns. The first half of the slots goes on the left,
 				// the rest on the right at half screen width. Row height is height / (Length/2 +
 				// 1).
 				for (int i = 0; i < this.myPrzynety.Length; i++) {
 					if (this.myPrzynety[i]) {
-						jestem = false;
+						brakPrzynet = false;
 						int pos_y = 0;
 						int pos_x = 0;
 						if (i < this.myPrzynety.Length / 2) {
@@ -213,8 +213,8 @@ public class Sprzet : UnityEngine.MonoBehaviour
 						
 					} else {
 						// Only when every slot is empty does the loop reach the last index with
-						// jestem still true, and then it returns to the shop.
-						if (jestem == true && i == this.myPrzynety.Length - 1) {
+						// brakPrzynet still true, and then it returns to the shop.
+						if (brakPrzynet == true && i == this.myPrzynety.Length - 1) {
 							Sprzet.mySprzet = null;
 							UnityEngine.Application.LoadLevel("sklep");
 						}
@@ -244,9 +244,9 @@ public class Sprzet : UnityEngine.MonoBehaviour
 					UnityEngine.GUI.HorizontalScrollbar(new UnityEngine.Rect((UnityEngine.Screen.width - (UnityEngine.Screen.width / 5)), (((UnityEngine.Screen.height / 10) + (((UnityEngine.Screen.height / 4) / 5) * 4))), (UnityEngine.Screen.width / 5), ((UnityEngine.Screen.height / 4) / 5)), 0, (((Przyneta)this.wybor.GetComponent(typeof(Przyneta)))).skutecznosc[4], 0, 10);
 					UnityEngine.GUI.skin = this.skin2;
 					UnityEngine.Texture myTexture = this.wybor.renderer.material.GetTexture("_MainTex");
-					string myTextrure = ((masa * 100)).ToString("0") + "g " + ((rozmiar * 10)).ToString("0.0") + "cm ";
+					string wymiary = ((masa * 100)).ToString("0") + "g " + ((rozmiar * 10)).ToString("0.0") + "cm ";
 					if (this.wybor.name == "Pilker") {
-						myTextrure = ((masa * 1000)).ToString("0") + "g " + ((rozmiar * 20)).ToString("0.0") + "cm ";
+						wymiary = ((masa * 1000)).ToString("0") + "g " + ((rozmiar * 20)).ToString("0.0") + "cm ";
 					}
 					if (Localization.waluta == 0) {
 						// Blinks the arrow: it is drawn during even seconds and hidden during odd
@@ -257,7 +257,7 @@ public class Sprzet : UnityEngine.MonoBehaviour
 					}
 					// Width and height both scale by rozmiar, so heavier lures get a larger
 					// button.
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 5, ((UnityEngine.Screen.height / 2) - ((1.5f * UnityEngine.Screen.width) / 5) - ((3 * UnityEngine.Screen.height) / 35)), ((3 * UnityEngine.Screen.width) / 5) * rozmiar, ((1.5f * UnityEngine.Screen.width) / 5) * rozmiar), new UnityEngine.GUIContent("SIZE:  " + myTextrure, myTexture))) {
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 5, ((UnityEngine.Screen.height / 2) - ((1.5f * UnityEngine.Screen.width) / 5) - ((3 * UnityEngine.Screen.height) / 35)), ((3 * UnityEngine.Screen.width) / 5) * rozmiar, ((1.5f * UnityEngine.Screen.width) / 5) * rozmiar), new UnityEngine.GUIContent("SIZE:  " + wymiary, myTexture))) {
 						(((Przyneta)this.wybor.GetComponent(typeof(Przyneta)))).ustawPrzynete(masa);
 						Uchwyt.flagaGUI = true;
 						this.flagaGUIsprzet = false;

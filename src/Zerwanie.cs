@@ -43,13 +43,13 @@ private Texture tex;
 		Color textureColor = GUI.color;
 		textureColor.a = alpha;
 		GUI.color = textureColor;
-		Rect polskie;
+		Rect ramka;
 		// Both the top and the height come from screen width, not height.
-		polskie = new Rect(Screen.width/5,Screen.width/3, 3*Screen.width/5,Screen.width/3);
+		ramka = new Rect(Screen.width/5,Screen.width/3, 3*Screen.width/5,Screen.width/3);
 		if (tex)
-		GUI.DrawTexture ( polskie, tex, ScaleMode.ScaleToFit, true, 0);
+		GUI.DrawTexture ( ramka, tex, ScaleMode.ScaleToFit, true, 0);
 		if (zerwalo)
-		GUI.DrawTexture( polskie, tekstura, ScaleMode.ScaleToFit, true, 0);
+		GUI.DrawTexture( ramka, tekstura, ScaleMode.ScaleToFit, true, 0);
 		} else {
 		float alpha = 0.1f;
 		Color textureColor = GUI.color;
