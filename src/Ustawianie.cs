@@ -73,14 +73,14 @@ public class Ustawianie : MonoBehaviour {
 			// The bound of length-1 leaves out the final field, which is empty when the stored
 			// text ends with a comma.
 			for (int i = 0; i < newArray1.length -1; i++) {
-				GameObject rec = (GameObject)Instantiate (Resources.Load("Przynety/" + newArray1[i]));
-				rec.name = (string)newArray1[i];
+				GameObject przyneta = (GameObject)Instantiate (Resources.Load("Przynety/" + newArray1[i]));
+				przyneta.name = (string)newArray1[i];
 				i++;
-				((Przyneta)rec.GetComponent(typeof(Przyneta))).masaPrzynetyWz = float.Parse((string)newArray1[i], System.Globalization.CultureInfo.InvariantCulture);
+				((Przyneta)przyneta.GetComponent(typeof(Przyneta))).masaPrzynetyWz = float.Parse((string)newArray1[i], System.Globalization.CultureInfo.InvariantCulture);
 				// After the second increment i is odd, so i/2 gives the pair index. For example
 				// i=1 gives slot 0 and i=3 gives slot 1. The array must have at least as many
 				// slots as there are pairs.
-				myPrzynety[i/2] = rec; 
+				myPrzynety[i/2] = przyneta; 
 				// The mass is shifted by 0.1 and offset by 1, and the scale below then multiplies
 				// it by 10. For example, mass 0.3 gives factorX 1.2, which makes the bait 12 times
 				// larger.
@@ -193,35 +193,35 @@ public class Ustawianie : MonoBehaviour {
 			i++;
 			myRekord = (GameObject)Instantiate(Resources.Load("Ryby/" + newArray[i]));
 			myRekord.name = (string)newArray[i];
-			string nre = myRekord.name;
+			string nazwa = myRekord.name;
 			if (Application.systemLanguage.ToString() == "Russian") {
 				// Only these stored fish names are translated. Any other name is shown as stored.
-				if (nre == "Okon") nre = "Oкунь"; if (nre == "Bolen") nre = "Жерех"; if (nre == "Sandacz") nre = "Судак";
-				if (nre == "Sum") nre = "Сом"; if (nre == "Szczupak") nre = "Щука"; if (nre == "Dorsz") nre = "Tреска";
+				if (nazwa == "Okon") nazwa = "Oкунь"; if (nazwa == "Bolen") nazwa = "Жерех"; if (nazwa == "Sandacz") nazwa = "Судак";
+				if (nazwa == "Sum") nazwa = "Сом"; if (nazwa == "Szczupak") nazwa = "Щука"; if (nazwa == "Dorsz") nazwa = "Tреска";
 			} else if (Application.systemLanguage.ToString() == "German") {
-				if (nre == "Okon") nre = "Flussbarsch"; if (nre == "Bolen") nre = "Rapfen"; if (nre == "Sandacz") nre = "Zander";
-				if (nre == "Sum") nre = "Wels"; if (nre == "Szczupak") nre = "Hecht"; if (nre == "Dorsz") nre = "Dorsch";
+				if (nazwa == "Okon") nazwa = "Flussbarsch"; if (nazwa == "Bolen") nazwa = "Rapfen"; if (nazwa == "Sandacz") nazwa = "Zander";
+				if (nazwa == "Sum") nazwa = "Wels"; if (nazwa == "Szczupak") nazwa = "Hecht"; if (nazwa == "Dorsz") nazwa = "Dorsch";
 			} else if (Application.systemLanguage.ToString() == "French") {
-				if (nre == "Okon") nre = "Perche"; if (nre == "Bolen") nre = "Aspic"; if (nre == "Sandacz") nre = "Zander";
-				if (nre == "Sum") nre = "Poisson-chat"; if (nre == "Szczupak") nre = "Brochet"; if (nre == "Dorsz") nre = "Morue";
+				if (nazwa == "Okon") nazwa = "Perche"; if (nazwa == "Bolen") nazwa = "Aspic"; if (nazwa == "Sandacz") nazwa = "Zander";
+				if (nazwa == "Sum") nazwa = "Poisson-chat"; if (nazwa == "Szczupak") nazwa = "Brochet"; if (nazwa == "Dorsz") nazwa = "Morue";
 			} else if (Application.systemLanguage.ToString() == "Spanish") {
-				if (nre == "Okon") nre = "Perca"; if (nre == "Bolen") nre = "áspid"; if (nre == "Sandacz") nre = "Zander";
-				if (nre == "Sum") nre = "Bagre"; if (nre == "Szczupak") nre = "Lucio"; if (nre == "Dorsz") nre = "Bacalao";
+				if (nazwa == "Okon") nazwa = "Perca"; if (nazwa == "Bolen") nazwa = "áspid"; if (nazwa == "Sandacz") nazwa = "Zander";
+				if (nazwa == "Sum") nazwa = "Bagre"; if (nazwa == "Szczupak") nazwa = "Lucio"; if (nazwa == "Dorsz") nazwa = "Bacalao";
 			} else if (Application.systemLanguage.ToString() == "Italian") {
-				if (nre == "Okon") nre = "Perch"; if (nre == "Bolen") nre = "Aspide"; if (nre == "Sandacz") nre = "Zander";
-				if (nre == "Sum") nre = "Pesce gatto"; if (nre == "Szczupak") nre = "Luccio"; if (nre == "Dorsz") nre = "Merluzzo";
+				if (nazwa == "Okon") nazwa = "Perch"; if (nazwa == "Bolen") nazwa = "Aspide"; if (nazwa == "Sandacz") nazwa = "Zander";
+				if (nazwa == "Sum") nazwa = "Pesce gatto"; if (nazwa == "Szczupak") nazwa = "Luccio"; if (nazwa == "Dorsz") nazwa = "Merluzzo";
 			} else if (Application.systemLanguage.ToString() == "Dutch") {
-				if (nre == "Okon") nre = "Baars"; if (nre == "Bolen") nre = "Adder"; if (nre == "Sandacz") nre = "Snoekbaars";
-				if (nre == "Sum") nre = "Meerval"; if (nre == "Szczupak") nre = "Snoek"; if (nre == "Dorsz") nre = "Kabeljauw";
+				if (nazwa == "Okon") nazwa = "Baars"; if (nazwa == "Bolen") nazwa = "Adder"; if (nazwa == "Sandacz") nazwa = "Snoekbaars";
+				if (nazwa == "Sum") nazwa = "Meerval"; if (nazwa == "Szczupak") nazwa = "Snoek"; if (nazwa == "Dorsz") nazwa = "Kabeljauw";
 			} else if (Application.systemLanguage.ToString() == "Portuguese") {
-				if (nre == "Okon") nre = "Perch"; if (nre == "Bolen") nre = "Asp"; if (nre == "Sandacz") nre = "Zander";
-				if (nre == "Sum") nre = "Peixe-gato"; if (nre == "Szczupak") nre = "Pike"; if (nre == "Dorsz") nre = "Bacalhau";
+				if (nazwa == "Okon") nazwa = "Perch"; if (nazwa == "Bolen") nazwa = "Asp"; if (nazwa == "Sandacz") nazwa = "Zander";
+				if (nazwa == "Sum") nazwa = "Peixe-gato"; if (nazwa == "Szczupak") nazwa = "Pike"; if (nazwa == "Dorsz") nazwa = "Bacalhau";
 			} else if (Application.systemLanguage.ToString() == "Polish") {
  			} else { 
-				if (nre == "Okon") nre = "Perch"; if (nre == "Bolen") nre = "Asp"; if (nre == "Sandacz") nre = "Zander";
-				if (nre == "Sum") nre = "Catfish"; if (nre == "Szczupak") nre = "Pike"; if (nre == "Dorsz") nre = "Cod";
+				if (nazwa == "Okon") nazwa = "Perch"; if (nazwa == "Bolen") nazwa = "Asp"; if (nazwa == "Sandacz") nazwa = "Zander";
+				if (nazwa == "Sum") nazwa = "Catfish"; if (nazwa == "Szczupak") nazwa = "Pike"; if (nazwa == "Dorsz") nazwa = "Cod";
 			} 
-			text += nre; i++;
+			text += nazwa; i++;
 			((Ryba)myRekord.GetComponent(typeof(Ryba))).myRozm = float.Parse((string)newArray[i], System.Globalization.CultureInfo.InvariantCulture);
 			// The unscaled size is saved before the resize below, because it is multiplied in
 			// place.
@@ -236,12 +236,12 @@ public class Ustawianie : MonoBehaviour {
 			myRekord.rigidbody.drag = 1.0f;			
 			((Ryba)myRekord.GetComponent(typeof(Ryba))).enabled = false;
 			// The fish swings on the hook about the Y axis. The anchor y is set to 0.
-			HingeJoint gt = (HingeJoint)myRekord.gameObject.AddComponent(typeof(HingeJoint));
-			gt.connectedBody = agrafka.rigidbody; 
-			Vector3 bb = gt.anchor; bb.y = 0; gt.anchor = bb;
-			Vector3 os = gt.axis; os.z = 0; gt.axis= os;
-			os = gt.axis; os.y = 1; gt.axis = os;
-			os = gt.axis; os.x = 0; gt.axis= os;
+			HingeJoint zawias = (HingeJoint)myRekord.gameObject.AddComponent(typeof(HingeJoint));
+			zawias.connectedBody = agrafka.rigidbody; 
+			Vector3 kotwica = zawias.anchor; kotwica.y = 0; zawias.anchor = kotwica;
+			Vector3 os = zawias.axis; os.z = 0; zawias.axis= os;
+			os = zawias.axis; os.y = 1; zawias.axis = os;
+			os = zawias.axis; os.x = 0; zawias.axis= os;
 			text += " " + newArray[i] + " cm\n"; i++;
 			myPrzyneta = (GameObject)Instantiate (Resources.Load("Przynety/" + newArray[i]));
 			myPrzyneta.name = (string)newArray[i];
@@ -255,14 +255,14 @@ public class Ustawianie : MonoBehaviour {
 			myPrzyneta.rigidbody.drag = 0.5f;
 			// The bait hangs from the fish, not from the hook. This means the fish must already
 			// have its rigidbody, added above.
-			HingeJoint gt2 = (HingeJoint)myPrzyneta.gameObject.AddComponent(typeof(HingeJoint));
-			gt2.connectedBody = myRekord.rigidbody;
-			Vector3 bb1 = gt2.anchor; bb1.y = 0; gt2.anchor = bb1;
+			HingeJoint zawiasPrzynety = (HingeJoint)myPrzyneta.gameObject.AddComponent(typeof(HingeJoint));
+			zawiasPrzynety.connectedBody = myRekord.rigidbody;
+			Vector3 kotwicaPrzynety = zawiasPrzynety.anchor; kotwicaPrzynety.y = 0; zawiasPrzynety.anchor = kotwicaPrzynety;
 			// The axis ends up as (0,1,1), which tilts the bait's swing away from the fish's pure
 			// Y axis.
-			os = gt2.axis; os.z = 1; gt2.axis= os;
-			os = gt2.axis; os.y = 1; gt2.axis = os;
-			os = gt2.axis; os.x = 0; gt2.axis= os;
+			os = zawiasPrzynety.axis; os.z = 1; zawiasPrzynety.axis= os;
+			os = zawiasPrzynety.axis; os.y = 1; zawiasPrzynety.axis = os;
+			os = zawiasPrzynety.axis; os.x = 0; zawiasPrzynety.axis= os;
 			text += " " + newArray[i] + " g\n"; i++;
 			// Each record overwrites the ground texture, so the last record decides what is shown.
 			myLowisko = (Texture)Resources.Load("Lowiska/" + newArray[i]);
@@ -302,12 +302,12 @@ public class Ustawianie : MonoBehaviour {
 		GUI.skin = skin1;
 		GUI.Label(new Rect(Screen.width/7, Screen.height-2*Screen.width/16, 5*Screen.width/7, Screen.width/16), sumaw);
 		if (WebCamera.fotaw) {
-			string coors = Localization.zapisanoplik + "\n" + Application.persistentDataPath +"/"+ WebCamera.nazwapliku;
+			string komunikat = Localization.zapisanoplik + "\n" + Application.persistentDataPath +"/"+ WebCamera.nazwapliku;
 			// Without permission, the saved-path text is replaced by the no-permission notice.
 			if (!Foo.zezwolenia) {
-				coors = Localization.brakuprawnien;
+				komunikat = Localization.brakuprawnien;
 			}
-			GUI.Label(new Rect(0, Screen.height-Screen.height/8, Screen.width,Screen.height/8), coors);
+			GUI.Label(new Rect(0, Screen.height-Screen.height/8, Screen.width,Screen.height/8), komunikat);
 			//OK
 			GUI.skin = skinOK;
 			// The OK button is hidden for 0.3 s of every two seconds, which makes it blink.
