@@ -361,8 +361,8 @@ public class TimeTime : MonoBehaviour
 
 	public virtual void DoMenu()
 	{
-		// An interstitial flag is set only for the full version when Localization.waluta is positive, and it
-		// is set before the menu loads.
+		// An interstitial flag is set only in the free version when Localization.waluta is positive,
+		// and it is set before the menu loads.
 		if(Foo.Full==1 && Localization.waluta>0)Foo.inter=true;
 		Application.LoadLevel("Menu");
 	}
