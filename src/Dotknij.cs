@@ -142,8 +142,7 @@ public class Dotknij : MonoBehaviour
 							Animation anim = hit.transform.GetComponentInChildren<Animation>();
 							if(anim)
 							{
-							AnimationState wznowAnim = anim[skrypt.nazwa];
-							wznowAnim.speed = 2;
+							anim[skrypt.nazwa].speed = 2;
 							anim.CrossFade(skrypt.nazwa);
 							}
 							
